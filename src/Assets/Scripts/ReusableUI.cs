@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class ReusableUI : MonoBehaviour
+{
+    public Camera uiCam;
+
+
+    public GameObject UpperLeft;
+    public GameObject UpperRight;
+    public GameObject LowerLeft;
+    public GameObject LowerRight;
+
+    public LayerMask lm;
+
+    public int testt;
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+        UpperLeft.transform.position = (EvaluatePoint(0, Screen.height));
+        UpperRight.transform.position = EvaluatePoint(Screen.width, Screen.height);
+        LowerLeft.transform.position = EvaluatePoint(0, 0);
+        LowerRight.transform.position = EvaluatePoint(Screen.width, 0);
+    }
+    public void EvaluateScreenPositionOfFramePoints()
+    {
+
+    }
+    public Vector3 EvaluatePoint(int width, int height)
+    {
+        RaycastHit hit;
+        hit = new RaycastHit();
+
+        Ray forwardap = uiCam.ScreenPointToRay(new Vector3(width, height,0));
+        if (Physics.Raycast(forwardap, out hit, 400, lm))
+        {
+            
+        }
+        return hit.point;
+        
+    }
+    public Vector3 ConvertCoordsToProportions(Vector3 pos2d)
+    {
+        var perX = pos2d.x / Screen.width;
+        var perY = pos2d.y / Screen.height;
+        return new Vector3(perX, perY, 0);
+    }
+}
