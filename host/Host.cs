@@ -1,0 +1,102 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+// What Unity and the device do around the game's scripts: load GameScene, run the player loop, turn typed
+// commands into input and print what the screen shows.
+public static class Host
+{
+	public static void Start()
+	{
+		Input.Reset();
+		EngineLoop.quitRequested = false;
+		Time.timeScale = 1f;
+		EngineLoop.LoadScene("GameScene", () => { UiButtons.Clear(); GameScene.Build(); });
+	}
+
+	public static void Frames(int n)
+	{
+		for (int i = 0; i < n && !EngineLoop.quitRequested; i++) EngineLoop.Frame();
+	}
+
+	static void Mouse(float x, float y) { Input.mousePosition = new Vector3(x, Screen.height - y, 0); }
+
+	public static string Command(string line)
+	{
+		var p = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (p.Length == 0) return "";
+		Func<int, float> num = i => float.Parse(p[i], CultureInfo.InvariantCulture);
+		switch (p[0])
+		{
+			case "frames": Frames((int)num(1)); return "";
+			case "key": Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true), p[2] == "down"); return "";
+			case "press":
+				var key = (KeyCode)Enum.Parse(typeof(KeyCode), p[1], true);
+				Input.SetKey(key, true); Frames(1); Input.SetKey(key, false); Frames(1); return "";
+			case "click": Hold(num(1), num(2), 1); return "";
+			case "hold": Hold(num(1), num(2), (int)num(3)); return "";
+			case "touch":
+				var at = new Vector2(num(1), Screen.height - num(2));
+				Input.SetTouches(new Touch { position = at, phase = TouchPhase.Began }); Frames(1);
+				Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended }); Frames(1);
+				Input.SetTouches(); return "";
+			case "button":
+				if (!UiButtons.Press(p[1])) return "no button " + p[1] + " is showing\n";
+				Frames(1); return "";
+			case "screen": return ScreenText();
+			case "quit": Application.Quit(); return "";
+			default: return "unknown command: " + p[0] + "\n";
+		}
+	}
+
+	static void Hold(float x, float y, int frames)
+	{
+		Mouse(x, y);
+		Input.SetMouseButton(0, true);
+		Frames(frames);
+		Input.SetMouseButton(0, false);
+		Frames(1);
+	}
+
+	public static string ScreenText()
+	{
+		var sb = new StringBuilder();
+		sb.AppendLine("-- screen, frame " + EngineLoop.frameCount + " --");
+		foreach (var d in GUI.Draws) sb.AppendLine(d.ToString());
+		foreach (var go in EngineLoop.Objects)
+		{
+			if (!go.activeInHierarchy) continue;
+			foreach (var t in go.GetComponents<GUITexture>())
+				if (t.enabled) sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "GUITexture {0} <{1}> [{2:0},{3:0} {4:0}x{5:0}]", go.name, t.texture != null ? t.texture.name : "",
+					t.pixelInset.x, t.pixelInset.y, t.pixelInset.width, t.pixelInset.height));
+			foreach (var t in go.GetComponents<GUIText>())
+				if (t.enabled) sb.AppendLine("GUIText " + go.name + " \"" + t.text + "\"");
+			foreach (var t in go.GetComponents<TextMesh>())
+				sb.AppendLine("TextMesh " + go.name + " \"" + t.text + "\"");
+		}
+		foreach (var name in UiButtons.Showing()) sb.AppendLine("uGUI button " + name);
+		sb.AppendLine(Status());
+		return sb.ToString();
+	}
+
+	public static object Field(string objectName, string typeName, string field)
+	{
+		var go = GameObject.Find(objectName);
+		if (go == null) return null;
+		foreach (var c in go.GetComponents<Component>())
+			if (c.GetType().Name == typeName)
+				return c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(c);
+		return null;
+	}
+
+	static string Status()
+	{
+		var cart = GameObject.Find("CartContainer");
+		var rb = cart != null ? cart.GetComponent<Rigidbody>() : null;
+		return string.Format(CultureInfo.InvariantCulture, "status: money={0} jumpStage={1} gameState={2} speed={3:0.0} distance={4} orderNo={5}",
+			Field("Save", "Save", "money"), Field("CartContainer", "CartBehav", "jumpStage"), Field("ScriptContainer", "Shop", "gameState"),
+			rb != null ? rb.velocity.magnitude : 0f, Field("ScriptContainer", "CounterBehav", "metersRight"), Field("ButtonManager", "SlideButtonManager", "orderNo"));
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+// The uGUI buttons that Unity's inspector would wire to the scripts' public methods. The scene registers
+// each by name; `button NAME` presses one while the object that shows it is active.
+public static class UiButtons
+{
+	static readonly List<(string name, GameObject shownBy, Action onClick)> buttons = new List<(string, GameObject, Action)>();
+
+	public static void Clear() { buttons.Clear(); }
+	public static void Register(string name, GameObject shownBy, Action onClick) { buttons.Add((name, shownBy, onClick)); }
+
+	public static List<string> Showing()
+	{
+		var names = new List<string>();
+		foreach (var b in buttons) if (b.shownBy != null && b.shownBy.activeInHierarchy) names.Add(b.name);
+		return names;
+	}
+
+	public static bool Press(string name)
+	{
+		foreach (var b in buttons)
+			if (b.name == name && b.shownBy != null && b.shownBy.activeInHierarchy) { b.onClick(); return true; }
+		return false;
+	}
+}

@@ -1,0 +1,17 @@
+// Stand-in for the Unity engine type UnityEngine.Color.
+using System;
+
+namespace UnityEngine
+{
+	[Serializable]
+	public struct Color
+	{
+		public float r, g, b, a;
+
+		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+
+		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
+		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
+		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+	}
+}

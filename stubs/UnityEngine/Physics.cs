@@ -1,0 +1,217 @@
+// Stand-in for the Unity engine: plain physics. Rigidbodies integrate forces, gravity, drag and constraints in
+// the fixed step; colliders are boxes (world bounds); a moving body stops on top of a solid static collider;
+// OnTriggerEnter/OnTriggerExit fire when bounds begin/end to overlap a trigger; Raycast hits bounds.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	[Flags]
+	public enum RigidbodyConstraints
+	{
+		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
+		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
+		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+	}
+
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public struct LayerMask
+	{
+		public int value;
+		public static implicit operator int(LayerMask mask) { return mask.value; }
+		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
+	}
+
+	public class PhysicMaterial : Object
+	{
+		public float bounciness;
+		public float dynamicFriction = 0.6f;
+		public float staticFriction = 0.6f;
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public Vector3 angularVelocity;
+		public float mass = 1f;
+		public float drag;
+		public float angularDrag = 0.05f;
+		public bool useGravity = true;
+		public bool isKinematic;
+		public RigidbodyConstraints constraints;
+		internal Vector3 force, torque;
+
+		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
+		public void AddForce(Vector3 f, ForceMode mode)
+		{
+			if (mode == ForceMode.Force) force += f;
+			else if (mode == ForceMode.Acceleration) force += f * mass;
+			else if (mode == ForceMode.Impulse) velocity += f / mass;
+			else velocity += f;
+		}
+		public void AddTorque(Vector3 t) { torque += t; }
+		public void AddTorque(float x, float y, float z) { torque += new Vector3(x, y, z); }
+		public void ResetInertiaTensor() { }
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+		public PhysicMaterial material;
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public Rigidbody attachedRigidbody
+		{
+			get
+			{
+				for (var t = transform; t != null; t = t.parent) { var rb = t.GetComponent<Rigidbody>(); if (rb != null) return rb; }
+				return null;
+			}
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public Vector3 size = new Vector3(1, 1, 1);
+		public override Bounds bounds
+		{
+			get
+			{
+				Vector3 h = size * 0.5f, min = new Vector3(float.MaxValue, float.MaxValue, float.MaxValue), max = -min;
+				for (int i = 0; i < 8; i++)
+				{
+					Vector3 p = transform.TransformPoint(center + new Vector3((i & 1) == 0 ? -h.x : h.x, (i & 2) == 0 ? -h.y : h.y, (i & 4) == 0 ? -h.z : h.z));
+					min = new Vector3(Mathf.Min(min.x, p.x), Mathf.Min(min.y, p.y), Mathf.Min(min.z, p.z));
+					max = new Vector3(Mathf.Max(max.x, p.x), Mathf.Max(max.y, p.y), Mathf.Max(max.z, p.z));
+				}
+				return new Bounds((min + max) * 0.5f, max - min);
+			}
+		}
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		const float Touching = 0.02f;
+		static readonly HashSet<(Collider, Collider)> overlaps = new HashSet<(Collider, Collider)>();
+
+		static List<Collider> Colliders()
+		{
+			var list = new List<Collider>();
+			foreach (var go in EngineLoop.Objects)
+				if (go.activeInHierarchy) foreach (var c in go.GetComponents<Collider>()) if (c.enabled) list.Add(c);
+			return list;
+		}
+
+		static bool Overlap(Bounds a, Bounds b)
+		{
+			Vector3 d = a.center - b.center, e = a.extents + b.extents;
+			return Mathf.Abs(d.x) <= e.x + Touching && Mathf.Abs(d.y) <= e.y + Touching && Mathf.Abs(d.z) <= e.z + Touching;
+		}
+
+		internal static void Step(float dt)
+		{
+			var colliders = Colliders();
+			foreach (var go in EngineLoop.Objects)
+			{
+				var rb = go.GetComponent<Rigidbody>();
+				if (rb == null || !go.activeInHierarchy) continue;
+				if (rb.isKinematic) { rb.force = rb.torque = Vector3.zero; continue; }
+				Vector3 accel = rb.force / rb.mass + (rb.useGravity ? gravity : Vector3.zero);
+				rb.velocity = (rb.velocity + accel * dt) * Mathf.Clamp01(1f - rb.drag * dt);
+				rb.angularVelocity = (rb.angularVelocity + rb.torque / rb.mass * dt) * Mathf.Clamp01(1f - rb.angularDrag * dt);
+				rb.force = rb.torque = Vector3.zero;
+				var c = rb.constraints;
+				Vector3 v = rb.velocity, w = rb.angularVelocity;
+				if ((c & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
+				if ((c & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
+				if ((c & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
+				if ((c & RigidbodyConstraints.FreezeRotationX) != 0) w.x = 0;
+				if ((c & RigidbodyConstraints.FreezeRotationY) != 0) w.y = 0;
+				if ((c & RigidbodyConstraints.FreezeRotationZ) != 0) w.z = 0;
+				rb.velocity = v; rb.angularVelocity = w;
+				go.transform.position += v * dt;
+				if (w.magnitude > 0f)
+					go.transform.rotation = Quaternion.AngleAxis(w.magnitude * dt * Mathf.Rad2Deg, w.normalized) * go.transform.rotation;
+				StopOnGround(rb, colliders);
+			}
+			Triggers(colliders);
+		}
+
+		static void StopOnGround(Rigidbody rb, List<Collider> colliders)
+		{
+			foreach (var own in rb.GetComponentsInChildren<Collider>())
+			{
+				if (own.isTrigger || !own.enabled) continue;
+				foreach (var other in colliders)
+				{
+					if (other.isTrigger || other.attachedRigidbody != null) continue;
+					Bounds a = own.bounds, b = other.bounds;
+					if (!Overlap(a, b) || a.min.y + Touching < b.max.y - Mathf.Max(0.5f, -rb.velocity.y * Time.fixedDeltaTime * 2f)) continue;
+					float lift = b.max.y - a.min.y;
+					if (lift > 0f) rb.transform.position += new Vector3(0, lift, 0);
+					if (rb.velocity.y < 0f) rb.velocity = new Vector3(rb.velocity.x, 0f, rb.velocity.z);
+				}
+			}
+		}
+
+		static void Triggers(List<Collider> colliders)
+		{
+			var now = new HashSet<(Collider, Collider)>();
+			foreach (var a in colliders)
+			{
+				if (!a.isTrigger) continue;
+				foreach (var b in colliders)
+				{
+					if (a == b || a.attachedRigidbody == null && b.attachedRigidbody == null) continue;
+					if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
+					if (Overlap(a.bounds, b.bounds)) now.Add((a, b));
+				}
+			}
+			foreach (var pair in now)
+				if (!overlaps.Contains(pair)) { Notify(pair.Item1, pair.Item2, "OnTriggerEnter"); if (!pair.Item2.isTrigger) Notify(pair.Item2, pair.Item1, "OnTriggerEnter"); }
+			foreach (var pair in overlaps)
+				if (!now.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) { Notify(pair.Item1, pair.Item2, "OnTriggerExit"); if (!pair.Item2.isTrigger) Notify(pair.Item2, pair.Item1, "OnTriggerExit"); }
+			overlaps.Clear();
+			overlaps.UnionWith(now);
+		}
+
+		static void Notify(Collider self, Collider other, string message)
+		{
+			var target = self.attachedRigidbody != null && self.GetComponents<MonoBehaviour>().Length == 0 ? self.attachedRigidbody.gameObject : self.gameObject;
+			foreach (var b in target.GetComponents<MonoBehaviour>()) if (b.enabled) EngineLoop.Call(b, message, other);
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+		{
+			hitInfo = new RaycastHit();
+			float best = maxDistance;
+			bool hit = false;
+			foreach (var c in Colliders())
+			{
+				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				float d;
+				if (c.bounds.IntersectRay(ray, out d) && d <= best)
+				{
+					best = d; hit = true;
+					hitInfo = new RaycastHit { point = ray.GetPoint(d), distance = d, collider = c };
+				}
+			}
+			return hit;
+		}
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, ~0); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, ~0); }
+
+		internal static void MouseDown()
+		{
+			var cam = Camera.main;
+			RaycastHit hit;
+			if (cam != null && Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit))
+				hit.collider.gameObject.Send("OnMouseDown", null, false, false);
+		}
+	}
+}
