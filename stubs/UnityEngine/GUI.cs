@@ -74,6 +74,10 @@ namespace UnityEngine
 		public static void Box(Rect position, GUIContent content, GUIStyle style) { Record("Box", position, Label(content.text, content.image)); }
 		public static void DrawTexture(Rect position, Texture image) { Record("Texture", position, Label(null, image)); }
 
+		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
+		{
+			return HorizontalSlider(position, value, leftValue, rightValue);
+		}
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
 			if (Input.GetMouseButton(0) && Inside(position))

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
 	public enum Space { World, Self }
 
-	public class Transform : Component
+	public class Transform : Component, System.Collections.IEnumerable
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -35,6 +35,7 @@ namespace UnityEngine
 			}
 		}
 		public void SetParent(Transform p) { parent = p; }
+		public System.Collections.IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform Find(string childName)

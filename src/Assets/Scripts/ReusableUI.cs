@@ -48,4 +48,10 @@ public class ReusableUI : MonoBehaviour
         var perY = pos2d.y / Screen.height;
         return new Vector3(perX, perY, 0);
     }
+    public void SetObjectTransformOnUI(ref Vector3 pos, Vector2 screenProportion, float offset, bool offScreen)
+    {
+        Vector3 lower = Vector3.Lerp(LowerLeft.transform.position, LowerRight.transform.position, screenProportion.x);
+        Vector3 upper = Vector3.Lerp(UpperLeft.transform.position, UpperRight.transform.position, screenProportion.x);
+        pos = offScreen ? new Vector3(666, 666, 666) : Vector3.Lerp(lower, upper, screenProportion.y) + Vector3.up * offset;
+    }
 }

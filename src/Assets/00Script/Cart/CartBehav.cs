@@ -1264,7 +1264,7 @@ if (alive)
 			UpdateRigidbodyParamsAfterJumpStageChange();
 		}
 
-		if(jumpStage == 5 && !NCrash.wheel1.ON && !NCrash.wheel1.ON )
+		if(jumpStage == 5 && !NCrash.wheel1.ON && !NCrash.wheel2.ON )
 		{
 			localSave.achievements[4].score += Time.deltaTime / 60;
 		}
@@ -1272,7 +1272,7 @@ if (alive)
 
         if (jumpStage == 5)
 		{
-            if (NCrash.wheel1.ON || NCrash.wheel1.ON)
+            if (NCrash.wheel1.ON || NCrash.wheel2.ON)
 			{
 
 				if (st.stuntState != 0)

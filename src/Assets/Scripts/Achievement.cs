@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class Achievement
+{
+	public float score;
+	public float maxScore;
+}

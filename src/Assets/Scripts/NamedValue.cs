@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class NamedValue
+{
+	public float score;
+	public float score2;
+}

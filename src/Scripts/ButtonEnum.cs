@@ -1,0 +1,6 @@
+public enum ButtonEnum
+{
+	Activate,
+	ActivateFree,
+	Skip
+}
