@@ -20,15 +20,19 @@ public class GameManager : MonoBehaviour {
         instance = this;
         ManagePause();
     }
+    void Update()
+    {
+        ManagePause();
+    }
     public void ManagePause()
     {
         if (paused && !deltaPause)
         {
-            Unpausing();
+            Pausing();
         }
         if (!paused && deltaPause)
         {
-            Pausing();
+            Unpausing();
         }
         deltaPause = paused;
     }

@@ -28,7 +28,7 @@ namespace GooglePlayGames
 			get { return instance ?? (instance = new PlayGamesPlatform(new PlayGamesClientConfiguration())); }
 		}
 
-		// Like the plugin, the first configuration stays: later calls keep the instance (and its signed-in player).
+		// SDKManager calls this on every ConnectToSocial: the first instance stays, with its signed-in player.
 		public static void InitializeInstance(PlayGamesClientConfiguration configuration)
 		{
 			if (instance == null)
@@ -53,8 +53,8 @@ namespace GooglePlayGames
 
 		public void Authenticate(Action<bool> callback, bool silent)
 		{
+			Log("signing in the local player");
 			user.Authenticate(callback);
-			Log("signed in as the local player");
 		}
 
 		// Like the service, progress and scores count only for a signed-in player; the callback says whether they did.

@@ -182,8 +182,10 @@ namespace UnityEngine
 
 		static void Notify(Collider self, Collider other, string message)
 		{
-			var target = self.attachedRigidbody != null && self.GetComponents<MonoBehaviour>().Length == 0 ? self.attachedRigidbody.gameObject : self.gameObject;
-			foreach (var b in target.GetComponents<MonoBehaviour>()) if (b.enabled) EngineLoop.Call(b, message, other);
+			var body = self.attachedRigidbody;
+			foreach (var b in self.GetComponents<MonoBehaviour>()) if (b.enabled) EngineLoop.Call(b, message, other);
+			if (body != null && body.gameObject != self.gameObject)
+				foreach (var b in body.GetComponents<MonoBehaviour>()) if (b.enabled) EngineLoop.Call(b, message, other);
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)

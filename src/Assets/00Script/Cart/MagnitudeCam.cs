@@ -5,13 +5,15 @@ public class MagnitudeCam : MonoBehaviour {
 	public float magnitude;
 	public float maxMagnitude = 40f;
 	public Vector3 offsetPerMagnitude = new Vector3(0.2f, 0, 0);
-	Vector3 startPos;
+	Transform cart;
+	Vector3 offset;
 
 	void Start() {
-		startPos = transform.localPosition;
+		cart = GameObject.Find("CartContainer").transform;
+		offset = transform.position - cart.position;
 	}
 
 	void Update() {
-		transform.localPosition = startPos + offsetPerMagnitude * Mathf.Clamp(magnitude, 0, maxMagnitude);
+		transform.position = cart.position + offset + offsetPerMagnitude * Mathf.Clamp(magnitude, 0, maxMagnitude);
 	}
 }
