@@ -73,8 +73,12 @@ public static class Host
 					t.pixelInset.x, t.pixelInset.y, t.pixelInset.width, t.pixelInset.height));
 			foreach (var t in go.GetComponents<GUIText>())
 				if (t.enabled) sb.AppendLine("GUIText " + go.name + " \"" + t.text + "\"");
+			var renderer = go.GetComponent<Renderer>();
+			if (renderer != null && !renderer.enabled) continue;
 			foreach (var t in go.GetComponents<TextMesh>())
 				sb.AppendLine("TextMesh " + go.name + " \"" + t.text + "\"");
+			foreach (var t in go.GetComponents<EasyFontTextMesh>())
+				sb.AppendLine("EasyFontTextMesh " + go.name + " \"" + t.Text + "\"");
 		}
 		foreach (var name in UiButtons.Showing()) sb.AppendLine("uGUI button " + name);
 		sb.AppendLine(Status());

@@ -30,6 +30,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
+		internal int guiDepth;
 		public static void print(object message) { Debug.Log(message); }
 	}
 }

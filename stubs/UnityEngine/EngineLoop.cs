@@ -127,7 +127,10 @@ namespace UnityEngine
 			Each("Update");
 			Each("LateUpdate");
 			GUI.BeginFrame();
-			Each("OnGUI");
+			var gui = new List<MonoBehaviour>();
+			foreach (var b in behaviours.ToArray()) if (Live(b) && FindMethod(b.GetType(), "OnGUI") != null) gui.Add(b);
+			gui.Sort((a, b) => a.guiDepth != b.guiDepth ? a.guiDepth.CompareTo(b.guiDepth) : behaviours.IndexOf(a).CompareTo(behaviours.IndexOf(b)));
+			foreach (var b in gui) { GUI.depth = 0; Call(b, "OnGUI"); b.guiDepth = GUI.depth; }
 			Input.EndFrame();
 
 			if (pendingLevel != null && scenes.TryGetValue(pendingLevel, out var build))

@@ -45,14 +45,21 @@ namespace UnityEngine
 		public static int depth;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 
-		internal static void BeginFrame() { Draws.Clear(); }
+		static bool used;
+		internal static void BeginFrame() { Draws.Clear(); used = false; }
 
 		static Vector2 Mouse { get { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); } }
 		static bool Inside(Rect r) { Vector2 m = Mouse; return m.x >= r.x && m.x <= r.x + r.width && m.y >= r.y && m.y <= r.y + r.height; }
 		static string Label(string text, Texture image) { return image != null ? "<" + image.name + ">" + (string.IsNullOrEmpty(text) ? "" : " " + text) : text ?? ""; }
 		static void Record(string kind, Rect r, string label) { Draws.Add(new GUIDraw { kind = kind, rect = r, label = label, depth = depth }); }
 
-		static bool Clicked(string kind, Rect r, string label) { Record(kind, r, label); return Input.GetMouseButtonUp(0) && Inside(r); }
+		// The front-most button under the mouse takes the click (scripts run front to back by GUI.depth).
+		static bool Clicked(string kind, Rect r, string label)
+		{
+			Record(kind, r, label);
+			if (used || !Input.GetMouseButtonUp(0) || !Inside(r)) return false;
+			return used = true;
+		}
 		public static bool Button(Rect position, string text) { return Clicked("Button", position, Label(text, null)); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Clicked("Button", position, Label(text, null)); }
 		public static bool Button(Rect position, Texture image) { return Clicked("Button", position, Label(null, image)); }

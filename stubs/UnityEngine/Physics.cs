@@ -142,8 +142,10 @@ namespace UnityEngine
 			Triggers(colliders);
 		}
 
+		// Resting on the ground also turns a tilted body level, as the contact would.
 		static void StopOnGround(Rigidbody rb, List<Collider> colliders)
 		{
+			bool grounded = false;
 			foreach (var own in rb.GetComponentsInChildren<Collider>())
 			{
 				if (own.isTrigger || !own.enabled) continue;
@@ -155,8 +157,14 @@ namespace UnityEngine
 					float lift = b.max.y - a.min.y;
 					if (lift > 0f) rb.transform.position += new Vector3(0, lift, 0);
 					if (rb.velocity.y < 0f) rb.velocity = new Vector3(rb.velocity.x, 0f, rb.velocity.z);
+					grounded = true;
 				}
 			}
+			float tilt = Vector3.Angle(rb.transform.up, Vector3.up);
+			if (!grounded || tilt < 0.1f || tilt > 80f) return;
+			Quaternion level = Quaternion.AngleAxis(tilt, Vector3.Cross(rb.transform.up, Vector3.up).normalized) * rb.transform.rotation;
+			rb.transform.rotation = Quaternion.Slerp(rb.transform.rotation, level, Mathf.Clamp01(10f * Time.fixedDeltaTime));
+			rb.angularVelocity = new Vector3(0f, rb.angularVelocity.y, 0f);
 		}
 
 		static void Triggers(List<Collider> colliders)
