@@ -188,6 +188,7 @@ public static partial class GameScene
 		sign.git.pixelInset = new Rect(0, 0, 400, 100);
 		sign.quitButton = new GameObject("MenuButton").AddComponent<GUITexture>();
 		sign.menuButtons = new[] { Tex("menuButton"), Tex("backButton") };
+		sign.quitButton.texture = sign.menuButtons[0];
 		sign.quitButtonSize = new Vector2(0.08f, 0.12f);
 		sign.additionalSquash = new Vector2(1, 1);
 		sign.signPositionScale = new Vector4(0.35f, 0.75f, 0.3f, 0.08f);

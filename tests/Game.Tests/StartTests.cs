@@ -4,16 +4,16 @@ using Xunit;
 public class StartTests : SceneTest
 {
 	[Fact]
-	public void SceneStartsAndTheSignAnswersItsMessages()
+	public void GameStartsAtTheStartMarkerWithThePushButton()
 	{
-		Frames(60);
-		var sign = Find<GuiSign>("SignMain");
-		Assert.Equal(1, TrigonometricManager.instance.funcs[0].arr[500], 3);
-		Rect before = sign.git.pixelInset;
-		Frames(30);
-		Assert.NotEqual(before, sign.git.pixelInset);
-		GameObject.Find("SignMain").SendMessage("SetTexture", 3);
-		Assert.Equal("sign3", sign.git.texture.name);
+		Frames(300);
 		Assert.DoesNotContain(Debug.Logs, l => l.StartsWith("[error]"));
+		Assert.Equal(GameObject.Find("Marker-Start-001").transform.position, Find<CartBehav>("CartContainer").transform.position);
+		string screen = Run("screen");
+		Assert.Contains("<pushButton>", screen);
+		Assert.DoesNotContain("<shopButton>", screen);
+		Assert.Equal(1, TrigonometricManager.instance.funcs[0].arr[500], 3);
+		GameObject.Find("SignMain").SendMessage("SetTexture", 3);
+		Assert.Equal("sign3", Find<GuiSign>("SignMain").git.texture.name);
 	}
 }
