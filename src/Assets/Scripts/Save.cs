@@ -106,6 +106,7 @@ public class Save : MonoBehaviour
 			}
 		}
 		cartElementStates[n] = 1;
+		WhatRampWeAreOn();
 	}
 
 	public void SetBlinkingStateForObjectsThatAreBuyable()
