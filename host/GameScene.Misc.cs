@@ -114,7 +114,7 @@ public static partial class GameScene
 		drag.fadeIn = Line(); drag.fadeOut = Line();
 		drag.puzzleItems = News<PuzzleItem>(1);
 		drag.puzzleItems[0].slots = new[] { new Vector2(0.3f, 0.5f), new Vector2(0.5f, 0.5f), new Vector2(0.7f, 0.5f) };
-		drag.puzzleItems[0].time = 10;
+		drag.puzzleItems[0].time = 4;
 		drag.allowedArea = new Vector2(1, 1); drag.snapArea = 0.08f; drag.touchBounds = 0.2f; drag.level = 3; drag.timerMaxTime = 1;
 
 		var gmGo = new GameObject("GameManager");
