@@ -99,8 +99,9 @@ public static class Host
 	{
 		var cart = GameObject.Find("CartContainer");
 		var rb = cart != null ? cart.GetComponent<Rigidbody>() : null;
-		return string.Format(CultureInfo.InvariantCulture, "status: money={0} jumpStage={1} gameState={2} speed={3:0.0} distance={4} orderNo={5}",
+		return string.Format(CultureInfo.InvariantCulture, "status: money={0} jumpStage={1} gameState={2} speed={3:0.0} distance={4} orderNo={5} puzzle={6}/{7}",
 			Field("Save", "Save", "money"), Field("CartContainer", "CartBehav", "jumpStage"), Field("ScriptContainer", "Shop", "gameState"),
-			rb != null ? rb.velocity.magnitude : 0f, Field("ScriptContainer", "CounterBehav", "metersRight"), Field("ButtonManager", "SlideButtonManager", "orderNo"));
+			rb != null ? rb.velocity.magnitude : 0f, Field("ScriptContainer", "CounterBehav", "metersRight"), Field("ButtonManager", "SlideButtonManager", "orderNo"),
+			Field("DragStunts", "DragStunts", "timerOn") is true ? "on" : "off", Field("DragStunts", "DragStunts", "victory") is true ? "victory" : "-");
 	}
 }
