@@ -3769,8 +3769,8 @@ public void EnterMenuCore()
 		if (gameMenu.orderNo == 7)
 		{
 			gameMenu.orderNo = 0;
-
-
+			gameMenu.arbitralMenuSignTimer = 1f;
+			gameMenu.menuContainerNumber = 4;
 		}
 
 		if (gameMenu.orderNo == 1001)

@@ -1,0 +1,59 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests : SceneTest
+{
+	// Menu rows are 72 px high from x 832: the main page's row i is centred at y 108 + 72 i, a five-row page's at 216 + 72 i.
+	static string Pick(int y) { Run("click 1024 " + y); Frames(20); return Run("screen"); }
+	static CartBehav Cart => Find<CartBehav>("CartContainer");
+	static void Restart() { PlayerPrefs.FilePath = PlayerPrefs.FilePath; Host.Start(); Frames(60); }
+
+	[Fact]
+	public void SettingsAreChangedKeptByQuitAndClearedByDeleteSave()
+	{
+		Frames(60);
+		Run("press Escape");
+		Assert.Contains("] SETTINGS", Pick(612));
+		Pick(288);
+		Pick(288);
+		Assert.False(Cart.config.shadows || Cart.characterShadow.enabled);
+		Pick(504);
+		Pick(360);
+		Pick(360);
+		Assert.Contains("Touch Stick ON", Pick(360));
+		Run("hold 800 450 3");
+		Assert.Equal(0.34f, Cart.config.touchJoystickSize, 2);
+		Pick(432); Pick(504); Pick(504);
+		Pick(324);
+		Pick(396);
+		Assert.Contains(Debug.Logs, l => l.Contains("Play Games leaderboards"));
+		Assert.Contains(Debug.Logs, l => l.Contains("Play Games achievements"));
+		Pick(540);
+		Pick(360);
+		Assert.True(EngineLoop.quitRequested);
+		Restart();
+		Assert.True(!Cart.config.shadows && Cart.config.touchJoystick);
+		Run("press Escape");
+		Pick(612); Pick(360); Pick(288);
+		Assert.False(PlayerPrefs.HasKey("GlobalSave2"));
+		Run("quit");
+		Restart();
+		Assert.True(Cart.config.shadows && !Cart.config.touchJoystick);
+	}
+
+	[Fact]
+	public void ProgressPageShowsEachAchievementsTextAndFigures()
+	{
+		Frames(60);
+		Run("press Escape");
+		Assert.Contains("<achievementIcon3> 0/20", Pick(468));
+		Run("hold 1160 440 3");
+		Frames(40);
+		string shown = Run("screen");
+		Assert.Contains("TutorialText \"Flip the cart in the air\"", shown);
+		Assert.DoesNotContain("achievementIcon3", shown);
+		Run("touch 640 360");
+		Frames(40);
+		Assert.Contains("<achievementIcon3> 0/20", Run("screen"));
+	}
+}
