@@ -120,7 +120,7 @@ namespace UnityEngine
 			{
 				var rb = go.GetComponent<Rigidbody>();
 				if (rb == null || !go.activeInHierarchy) continue;
-				if (rb.isKinematic) { rb.force = rb.torque = Vector3.zero; continue; }
+				if (rb.isKinematic) { rb.force = rb.torque = rb.velocity = rb.angularVelocity = Vector3.zero; continue; }
 				Vector3 accel = rb.force / rb.mass + (rb.useGravity ? gravity : Vector3.zero);
 				rb.velocity = (rb.velocity + accel * dt) * Mathf.Clamp01(1f - rb.drag * dt);
 				rb.angularVelocity = (rb.angularVelocity + rb.torque / rb.mass * dt) * Mathf.Clamp01(1f - rb.angularDrag * dt);
