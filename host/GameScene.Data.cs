@@ -50,9 +50,9 @@ public static partial class GameScene
 			else e.Name = "Unused " + n;
 			if (Premium(n)) e.price = 9999999;
 		}
-		// achievement items: unlocked by achievements[achievmentNumber - 1] (flips, runs, near crashes, hops, critical jumps, length)
+		// achievement items: unlocked by achievements[achievmentNumber - 1] (flips, runs, near crashes, hops, critical jumps, length), never sold for money
 		int[] items = { 6, 17, 35, 28, 48, 87 }, numbers = { 1, 4, 3, 7, 11, 16 };
-		for (int i = 0; i < items.Length; i++) { a[items[i]].achievmentNumber = numbers[i]; a[items[i]].price = 0; }
+		for (int i = 0; i < items.Length; i++) { a[items[i]].achievmentNumber = numbers[i]; a[items[i]].price = 9999999; }
 		BaseCart(a[79]);
 		return a;
 	}
