@@ -160,7 +160,6 @@ public static partial class GameScene
 			Box(b, new Vector3(0.8f, 0.3f, 0.1f), true);
 			Add<ButtonScript>(b).thisButtonEnum = kinds[i];
 			panel.buttonArray[i] = b;
-			UiButtons.Register(buttonNames[i], b, () => b.SendMessage("OnMouseDown"));
 		}
 		events.eventHolder.events = News<EventManagerEvent>(2);
 		for (int i = 0; i < 2; i++) { var e = events.eventHolder.events[i]; e.eventNameloc = 136 + 3 * i; e.eventSubtitleloc = 137 + 3 * i; e.eventHintloc = 138 + 3 * i; }
