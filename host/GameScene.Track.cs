@@ -23,7 +23,7 @@ public static partial class GameScene
 		Marker("Marker-JumpInNow", -5, 0);
 		Marker("Marker-JumpOutEnabled", -45, -5);
 		Marker("Marker-JUMP", -61, -5).size = new Vector3(20, 12, 0.2f);
-		Marker("Marker-RocketON", -70, -12).size = new Vector3(20, 30, 1);
+		Marker("Marker-RocketON", -63, -12).size = new Vector3(20, 30, 1);
 		markerMeasure = Obj("MarkerMeasure", world, 0, -6, -60);
 		distanceMarker = Obj("DistanceMarker", world, 0, -6, -60);
 

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -367,9 +368,11 @@ public static partial class GameScene
 		var left = Ui("RotateLeftButton", null);
 		var right = Ui("RotateRightButton", null);
 		rotation.buttonControlsAnimators = new[] { left.AddComponent<Animator>(), right.AddComponent<Animator>() };
-		UiButtons.Register("RotateLeft", left, () => rotation.LeftPressed());
-		UiButtons.Register("RotateLeftUp", left, () => rotation.LeftUnPressed());
-		UiButtons.Register("RotateRight", right, () => rotation.RightPressed());
-		UiButtons.Register("RotateRightUp", right, () => rotation.RightUnPressed());
+		// the animators' "show" trigger slides the buttons in, "hide" out
+		Func<bool> shown = () => rotation.buttonControlsAnimators[0].triggers.Contains(Animator.StringToHash("show"));
+		UiButtons.Register("RotateLeft", left, () => rotation.LeftPressed(), shown);
+		UiButtons.Register("RotateLeftUp", left, () => rotation.LeftUnPressed(), shown);
+		UiButtons.Register("RotateRight", right, () => rotation.RightPressed(), shown);
+		UiButtons.Register("RotateRightUp", right, () => rotation.RightUnPressed(), shown);
 	}
 }

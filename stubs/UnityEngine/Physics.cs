@@ -55,6 +55,9 @@ namespace UnityEngine
 		public void AddTorque(Vector3 t) { torque += t; }
 		public void AddTorque(float x, float y, float z) { torque += new Vector3(x, y, z); }
 		public void ResetInertiaTensor() { }
+		public float maxAngularVelocity = 7f;
+		// a solid box of the body's own collider, about its local axes
+		internal Vector3 inertiaTensor { get { var b = GetComponent<BoxCollider>(); Vector3 s = b != null ? b.size : new Vector3(1, 1, 1); return mass / 12f * new Vector3(s.y * s.y + s.z * s.z, s.x * s.x + s.z * s.z, s.x * s.x + s.y * s.y); } }
 	}
 
 	public class Collider : Component
@@ -123,7 +126,10 @@ namespace UnityEngine
 				if (rb.isKinematic) { rb.force = rb.torque = Vector3.zero; continue; }
 				Vector3 accel = rb.force / rb.mass + (rb.useGravity ? gravity : Vector3.zero);
 				rb.velocity = (rb.velocity + accel * dt) * Mathf.Clamp01(1f - rb.drag * dt);
-				rb.angularVelocity = (rb.angularVelocity + rb.torque / rb.mass * dt) * Mathf.Clamp01(1f - rb.angularDrag * dt);
+				Vector3 localTorque = Quaternion.Inverse(rb.rotation) * rb.torque, inertia = rb.inertiaTensor;
+				Vector3 angularAccel = rb.rotation * new Vector3(localTorque.x / inertia.x, localTorque.y / inertia.y, localTorque.z / inertia.z);
+				rb.angularVelocity = (rb.angularVelocity + angularAccel * dt) * Mathf.Clamp01(1f - rb.angularDrag * dt);
+				if (rb.angularVelocity.magnitude > rb.maxAngularVelocity) rb.angularVelocity = rb.angularVelocity.normalized * rb.maxAngularVelocity;
 				rb.force = rb.torque = Vector3.zero;
 				var c = rb.constraints;
 				Vector3 v = rb.velocity, w = rb.angularVelocity;

@@ -1,0 +1,87 @@
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Jobs 4 and 5: stunts and steering in flight, played through the scene's buttons and keys.
+public class FlightTests : SceneTest
+{
+	static CartBehav Cart { get { return Find<CartBehav>("CartContainer"); } }
+	static StuntManager Stunts { get { return Find<StuntManager>("StuntManager"); } }
+	static Vector3 Spin { get { return Find<Rigidbody>("CartContainer").angularVelocity; } }
+
+	// push, then tap (tutorials, jump in, jump out) until the cart takes off
+	static void TakeOff()
+	{
+		Frames(60);
+		Run("hold 998 360 5");
+		for (int i = 0; i < 60 && Cart.jumpStage < 5; i++) { Frames(15); Run("touch 640 360"); }
+		Assert.Equal(5, Cart.jumpStage);
+	}
+
+	// a tutorial that pauses the game in flight is closed with a tap
+	static void Fly(int frames)
+	{
+		for (int i = 0; i < frames; i++) { Frames(1); if (Time.timeScale == 0) Run("touch 640 360"); }
+	}
+
+	// a player who bought stunt A (level 1) flies; the stunt buttons slide in at the lower right
+	static (long money, float points, float mult) StuntRun(bool stunts)
+	{
+		var save = Find<Save>("Save");
+		save.cartElementStates[71] = 17;
+		TakeOff();
+		if (stunts)
+		{
+			while (Stunts.stuntState == 0 && Cart.jumpStage == 5) Run("hold 1160 620 2");
+			Assert.True(Find<Animation>("girl03").IsPlaying("stuntAstart"));
+			while (Stunts.stuntState == 1 && Cart.jumpStage == 5) Run("hold 1160 620 2");
+		}
+		float mult = float.Parse(Find<TextMesh>("Multipier3DText").text.Substring(6), CultureInfo.InvariantCulture);
+		while (Cart.jumpStage == 5) Frames(5);
+		return (save.money, Stunts.points, mult);
+	}
+
+	[Fact]
+	public void StuntsEarnMorePointsAndMoneyThanTheSameRunWithout()
+	{
+		var plain = StuntRun(false);
+		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "cartgame-test-" + Guid.NewGuid() + ".json");
+		Host.Start();
+		var stunt = StuntRun(true);
+		Assert.True(stunt.mult > plain.mult);
+		Assert.True(stunt.points > plain.points);
+		Assert.True(stunt.money > plain.money);
+		Assert.True(Stunts.pointsGotOnce > 0);
+	}
+
+	[Fact]
+	public void RotationButtonsTurnTheCartBothWaysAndAFlipIsCounted()
+	{
+		Find<Save>("Save").achievements[38].score = 1;
+		TakeOff();
+		Run("button RotateRight");
+		Fly(15);
+		Assert.True(Spin.x < 0);
+		Run("button RotateRightUp");
+		Run("button RotateLeft");
+		while (Cart.flipsAmount == 0 && Cart.jumpStage == 5) Fly(1);
+		Assert.True(Spin.x > 0);
+		Assert.Equal(1, Cart.flipsAmount);
+	}
+
+	[Fact]
+	public void VerticalAxisTurnsTheCartOnPC()
+	{
+		Find<MetaConfig>("MetaConfig").PC = true;
+		TakeOff();
+		Run("key UpArrow down");
+		Fly(10);
+		Assert.True(Spin.x > 0);
+		Run("key UpArrow up");
+		Run("key DownArrow down");
+		Fly(30);
+		Assert.True(Spin.x < 0);
+	}
+}
