@@ -56,8 +56,17 @@ namespace UnityEngine
 		public void AddTorque(float x, float y, float z) { torque += new Vector3(x, y, z); }
 		public void ResetInertiaTensor() { }
 		public float maxAngularVelocity = 7f;
-		// a solid box of the body's own collider, about its local axes
-		internal Vector3 inertiaTensor { get { var b = GetComponent<BoxCollider>(); Vector3 s = b != null ? b.size : new Vector3(1, 1, 1); return mass / 12f * new Vector3(s.y * s.y + s.z * s.z, s.x * s.x + s.z * s.z, s.x * s.x + s.y * s.y); } }
+		// a solid box of the body's own collider, about its local axes (mass on each axis without one)
+		internal Vector3 inertiaTensor
+		{
+			get
+			{
+				var b = GetComponent<BoxCollider>();
+				if (b == null) return new Vector3(mass, mass, mass);
+				Vector3 s = b.size;
+				return mass / 12f * new Vector3(s.y * s.y + s.z * s.z, s.x * s.x + s.z * s.z, s.x * s.x + s.y * s.y);
+			}
+		}
 	}
 
 	public class Collider : Component
