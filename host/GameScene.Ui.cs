@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -369,7 +368,7 @@ public static partial class GameScene
 		var right = Ui("RotateRightButton", null);
 		rotation.buttonControlsAnimators = new[] { left.AddComponent<Animator>(), right.AddComponent<Animator>() };
 		// the animators' "show" trigger slides the buttons in, "hide" out
-		Func<bool> shown = () => rotation.buttonControlsAnimators[0].triggers.Contains(Animator.StringToHash("show"));
+		System.Func<bool> shown = () => rotation.buttonControlsAnimators[0].triggers.Contains(Animator.StringToHash("show"));
 		UiButtons.Register("RotateLeft", left, () => rotation.LeftPressed(), shown);
 		UiButtons.Register("RotateLeftUp", left, () => rotation.LeftUnPressed(), shown);
 		UiButtons.Register("RotateRight", right, () => rotation.RightPressed(), shown);
