@@ -360,6 +360,7 @@ public static partial class GameScene
 		cloud.onOff = OnOff(2);
 		UiButtons.Register("CloudSave", toggle, () => cloud.ToggleCloudSaveOnOff());
 		UiButtons.Register("CloudSignIn", toggle, () => cloud.SignIn());
+		UiButtons.Register("CloudSaveNow", toggle, () => cloud.Save());
 
 		var rotation = Add<ButtonRotationManager>(new GameObject("ButtonRotationManager"));
 		rotation.acceleration = 4;

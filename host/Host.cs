@@ -73,6 +73,10 @@ public static class Host
 					t.pixelInset.x, t.pixelInset.y, t.pixelInset.width, t.pixelInset.height));
 			foreach (var t in go.GetComponents<GUIText>())
 				if (t.enabled) sb.AppendLine("GUIText " + go.name + " \"" + t.text + "\"");
+			foreach (var t in go.GetComponents<UnityEngine.UI.Text>())
+				if (t.enabled) sb.AppendLine("Text " + go.name + " \"" + t.text + "\"");
+			foreach (var t in go.GetComponents<UnityEngine.UI.Image>())
+				if (t.enabled) sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "Image {0} rgba({1:0.##},{2:0.##},{3:0.##},{4:0.##})", go.name, t.color.r, t.color.g, t.color.b, t.color.a));
 			var renderer = go.GetComponent<Renderer>();
 			if (renderer != null && !renderer.enabled) continue;
 			foreach (var t in go.GetComponents<TextMesh>())
