@@ -79,6 +79,8 @@ public class ServicesTests : SceneTest
 	[Fact]
 	public void NetworkTimeIsMinValueWhenNoServerAnswers()
 	{
+		// Requests go through a proxy on a closed port of this machine, so no time server can answer.
+		System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
 		var clock = System.Diagnostics.Stopwatch.StartNew();
 		Assert.Equal(DateTime.MinValue, GlobalTime.GetNistTime());
 		Assert.Equal(6, GlobalTime.amountOfTries);
