@@ -18,7 +18,7 @@ public static partial class GameScene
 		e.rideEndTime = 3; e.endOfRideTimer = 2; e.angularTouchdownSlowdownSpeed = 1; e.stratosphereHeight = 300;
 		e.frictionTreshold = 1; e.criticalTheshold = 2.4f; e.criticalBonus = 1; e.bootSwipeMax = 0.5f;
 		e.wingTime = 1; e.wingPower = 10; e.hoopForwardBoost = 5; e.upForce = 2;
-		e.soundNumberWheels = 1; e.soundNumberCart = 2; e.rampStartChunk = 3;
+		e.soundNumberWheels = 1; e.soundNumberCart = 2; e.rampStartChunk = 4;
 		return e;
 	}
 
@@ -41,7 +41,7 @@ public static partial class GameScene
 			else if (n <= 24 && n >= 13) { k = n - 13; e.Name = "Rocket " + (k + 1); e.price = 200 + 200 * k; e.bonusToFuelAmount = 3 + 0.5f * k; e.bonusToRocketAcceleration = 5 * k; }
 			else if (n <= 33 && n >= 25) { k = n - 25; e.Name = "Wings " + (k + 1); e.price = 150 * k; e.upForce = 1 + 0.5f * k; e.wingTime = 0.1f * k; e.wingPower = 5 * k; }
 			else if (n <= 39 && n >= 34) { k = n - 34; e.Name = "Wheels " + (k + 1); e.price = 200 + 200 * k; e.bonusToTurningSpeedGlobal = 100 + 50 * k; e.bonusToDynamicFriction = 0.1f * k; }
-			else if (n <= 45 && n >= 40) { k = n - 40; e.Name = "Fuel tank " + (k + 1); e.price = 100 + 100 * k; e.tankFuel = 1 + 0.5f * k; }
+			else if (n <= 45 && n >= 40) { k = n - 40; e.Name = "Fuel tank " + (k + 1); e.price = 100 + 100 * k; e.tankFuel = 4 + 2 * k; }
 			else if (n <= 54 && n >= 46) { k = n - 46; e.Name = "Boots " + (k + 1); e.price = k == 0 ? 0 : 100 + 120 * k; e.bonusToRunningSpeedBoost = 2 * k; e.bonusToRunningSpeedConstant = k; }
 			else if (n <= 60 && n >= 55) { k = n - 55; e.Name = "Kicker " + (k + 1); e.criticalBonus = 0.2f * k; }
 			else if (n <= 70 && n >= 66) { k = n - 66; e.Name = "Gear " + (k + 1); e.price = 300 * k; e.hoopForwardBoost = k; }

@@ -156,6 +156,7 @@ public static partial class GameScene
 		cart.moneyPolicy = Asset<MoneyPolicyAsset>("Money Policy Asset");
 		cart.multipliers = Asset<MultipliersAsset>("Cart Behav Multipliers");
 		cart.dom.rampParent = rampParent;
+		cart.dom.markerBounds = 1.5f;
 		cart.markerMeasure = markerMeasure;
 		cart.layerMaskCartIgnore = ~((1 << CartLayer) | (1 << UiLayer) | (1 << IgnoreRaycast));
 		cart.scripter = scriptContainer;
@@ -191,7 +192,9 @@ public static partial class GameScene
 		cart.shadowBeforeJump = Find("ShadowBeforeJump").GetComponent<Projector>();
 		cart.shadowAfterJump = Find("ShadowAfterJump").GetComponent<Projector>();
 		cart.testTex = Text("DebugText", null, 0, 0);
-		cart.JC.A = Line(); cart.JC.B = Line(); cart.JC.C = Line(); cart.JC.D = Line(); cart.JC.E = Line(); cart.JC.F = Line();
+		// the jump bars fill towards the best moment to tap and empty again before the marker that jumps on its own
+		var bar = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.75f, 1), new Keyframe(1, 0));
+		cart.JC.A = bar; cart.JC.B = bar; cart.JC.C = bar; cart.JC.D = bar; cart.JC.E = bar; cart.JC.F = bar;
 		cart.tutorialTimers = new float[6];
 		cart.touchDown.maxTouch = 1; cart.touchDown.speed = 1;
 		cart.boosterRatio.speed = 0.1f; cart.boosterRatio.fuelPenaltyForPickup = new Vector3(0.1f, 0.2f, 0.3f);

@@ -13,6 +13,8 @@ public static class Host
 		Input.Reset();
 		EngineLoop.quitRequested = false;
 		Time.timeScale = 1f;
+		UnityEngine.Random.InitState(0);
+		EngineLoop.ResetClock();
 		EngineLoop.LoadScene("GameScene", () => { UiButtons.Clear(); GameScene.Build(); });
 	}
 
@@ -42,6 +44,7 @@ public static class Host
 				Input.SetTouches(new Touch { position = at, phase = TouchPhase.Began }); Frames(1);
 				Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended }); Frames(1);
 				Input.SetTouches(); return "";
+			case "swipe": Swipe(num(1), num(2), num(3), num(4), (int)num(5)); return "";
 			case "button":
 				if (!UiButtons.Press(p[1])) return "no button " + p[1] + " is showing\n";
 				Frames(1); return "";
@@ -58,6 +61,17 @@ public static class Host
 		Frames(frames);
 		Input.SetMouseButton(0, false);
 		Frames(1);
+	}
+
+	// One finger from (x1,y1) to (x2,y2) over n frames, then lifted.
+	static void Swipe(float x1, float y1, float x2, float y2, int n)
+	{
+		for (int i = 0; i <= n; i++)
+		{
+			var at = new Vector2(x1 + (x2 - x1) * i / n, Screen.height - (y1 + (y2 - y1) * i / n));
+			Input.SetTouches(new Touch { position = at, phase = i == 0 ? TouchPhase.Began : i == n ? TouchPhase.Ended : TouchPhase.Moved }); Frames(1);
+		}
+		Input.SetTouches();
 	}
 
 	public static string ScreenText()

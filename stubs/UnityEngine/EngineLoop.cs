@@ -19,6 +19,14 @@ namespace UnityEngine
 		public static bool quitRequested;
 		public static int frameCount;
 
+		// A fresh start of the player: its clocks begin at zero.
+		public static void ResetClock()
+		{
+			frameCount = 0;
+			fixedTime = 0f;
+			Time.time = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = 0f;
+		}
+
 		public static void LoadScene(string name, Action build)
 		{
 			scenes[name] = build;
