@@ -157,7 +157,7 @@ namespace UnityEngine
 			Triggers(colliders);
 		}
 
-		// Resting on the ground also turns a tilted body level, as the contact would.
+		// Resting on the ground also tips a tilted body onto its nearer face, upright or upside down, as the contact would.
 		static void StopOnGround(Rigidbody rb, List<Collider> colliders)
 		{
 			bool grounded = false;
@@ -175,9 +175,10 @@ namespace UnityEngine
 					grounded = true;
 				}
 			}
-			float tilt = Vector3.Angle(rb.transform.up, Vector3.up);
-			if (!grounded || tilt < 0.1f || tilt > 80f) return;
-			Quaternion level = Quaternion.AngleAxis(tilt, Vector3.Cross(rb.transform.up, Vector3.up).normalized) * rb.transform.rotation;
+			Vector3 rest = Vector3.Angle(rb.transform.up, Vector3.up) <= 90f ? Vector3.up : Vector3.down;
+			float tilt = Vector3.Angle(rb.transform.up, rest);
+			if (!grounded || tilt < 0.1f) return;
+			Quaternion level = Quaternion.AngleAxis(tilt, Vector3.Cross(rb.transform.up, rest).normalized) * rb.transform.rotation;
 			rb.transform.rotation = Quaternion.Slerp(rb.transform.rotation, level, Mathf.Clamp01(10f * Time.fixedDeltaTime));
 			rb.angularVelocity = new Vector3(0f, rb.angularVelocity.y, 0f);
 		}

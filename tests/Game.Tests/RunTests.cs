@@ -50,8 +50,10 @@ public class RunTests : SceneTest
 	[Fact]
 	public void RunLandingOnItsRoofCrashesAndEarnsThePenalisedAmount()
 	{
+		Frames(5);
+		Progress.achievements[38].score = 1; // a run has landed before: the rotation buttons show in flight (with a hint that a tap closes)
 		FirstRunToTakeOff();
-		Type("frames 20", "button RotateLeft", "frames 60", "button RotateLeftUp", "frames 400");
+		Type("frames 20", "button RotateLeft", "frames 40", "touch 640 360", "button RotateLeftUp", "frames 400");
 		Assert.Equal(7, Cart.jumpStage);
 		Assert.True(Progress.money > 0);
 		Assert.Equal(Progress.exp / (long)Cart.moneyPolicy.penalty, Progress.money);
