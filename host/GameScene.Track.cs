@@ -14,6 +14,7 @@ public static partial class GameScene
 		Ground("RunUpGround", -5, 110, 0);
 		for (int i = 1; i <= 5; i++) Ground("RampStep" + i, -5 - 8 * i, -5 - 8 * (i - 1), -i);
 		Ground("TakeOffTable", -60, -45, -6);
+		for (int i = 0; i < 4; i++) Ground("TakeOffLip" + i, -60, -59.5f - 0.125f * i, -5.92f + 0.08f * i);
 		Ground("LandingGround", -3000, -60, -30);
 
 		for (int n = 1; n <= 12; n++) Obj("Marker-Start-" + n.ToString("000"), world, 0, 0.3f, 10 + 8 * (n - 1));
@@ -135,9 +136,8 @@ public static partial class GameScene
 		cartGo.AddComponent<Rigidbody>();
 		Box(cartGo, new Vector3(1, 0.6f, 2), false);
 		var rotator = Obj("Rotator", cartGo);
-		// the wheels reach 0.6 below the body, so both touch when the cart lands a little pitched
-		Feeler("WheelFront", -0.3f, -0.8f, 0.3f, 1.2f).wheel = true;
-		Feeler("WheelBack", -0.3f, 0.8f, 0.3f, 1.2f).wheel = true;
+		Feeler("WheelFront", -0.3f, -0.8f, 0.3f, 0.3f).wheel = true;
+		Feeler("WheelBack", -0.3f, 0.8f, 0.3f, 0.3f).wheel = true;
 		Feeler("NearCrash1", 0.3f, -1.3f, 0.4f, 0.4f);
 		Feeler("NearCrash2", 0.3f, 1.3f, 0.4f, 0.4f);
 		var death = Feeler("DeathCollider", 1.2f, 0, 0.4f, 0.4f);

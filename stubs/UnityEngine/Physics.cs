@@ -171,7 +171,9 @@ namespace UnityEngine
 					if (!Overlap(a, b) || a.min.y + Touching < b.max.y - Mathf.Max(0.5f, -rb.velocity.y * Time.fixedDeltaTime * 2f)) continue;
 					float lift = b.max.y - a.min.y;
 					if (lift > 0f) rb.transform.position += new Vector3(0, lift, 0);
-					if (rb.velocity.y < 0f) rb.velocity = new Vector3(rb.velocity.x, 0f, rb.velocity.z);
+					// Running up onto higher ground (more than the fall into it) carries the body upward.
+					float climb = lift + Mathf.Min(0f, rb.velocity.y) * Time.fixedDeltaTime;
+					rb.velocity = new Vector3(rb.velocity.x, climb > 0.02f ? climb / Time.fixedDeltaTime : Mathf.Max(0f, rb.velocity.y), rb.velocity.z);
 					grounded = true;
 				}
 			}

@@ -39,7 +39,7 @@ public class RunTests : SceneTest
 		Assert.Contains("EasyFontTextMesh Goodbye earned \"" + good + " $\"", Run("screen"));
 		Assert.Equal(good, Progress.highScoreSlot.score);
 		Assert.True(PlayerPrefs.HasKey("GlobalSave2"));
-		Assert.Equal(35, Cart.coins); // 25 m: 5 + 5 below the first run's best; 50 m: 10 doubled past it
+		Assert.Equal(75, Cart.coins); // both runs: 25 m and 50 m doubled in the first (no best yet); 25 m, 50 m at their rate below the best, 75 m doubled past it
 
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "cartgame-test-" + System.Guid.NewGuid() + ".json");
 		Host.Start();
