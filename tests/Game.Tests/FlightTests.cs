@@ -7,7 +7,6 @@ using Xunit;
 // Jobs 4 and 5: stunts and steering in flight, played through the scene's buttons and keys.
 public class FlightTests : SceneTest
 {
-	static CartBehav Cart { get { return Find<CartBehav>("CartContainer"); } }
 	static StuntManager Stunts { get { return Find<StuntManager>("StuntManager"); } }
 	static Vector3 Spin { get { return Find<Rigidbody>("CartContainer").angularVelocity; } }
 

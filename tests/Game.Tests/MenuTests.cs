@@ -5,7 +5,6 @@ public class MenuTests : SceneTest
 {
 	// Menu rows are 72 px high from x 832: the main page's row i is centred at y 108 + 72 i, a five-row page's at 216 + 72 i.
 	static string Pick(int y) { Run("click 1024 " + y); Frames(20); return Run("screen"); }
-	static CartBehav Cart => Find<CartBehav>("CartContainer");
 	static void Restart() { PlayerPrefs.FilePath = PlayerPrefs.FilePath; Host.Start(); Frames(60); }
 
 	[Fact]

@@ -5,7 +5,6 @@ using Xunit;
 // Whole runs typed as a new user would: push, swipe, jump in, ride, jump out, fly, land or crash, goodbye.
 public class RunTests : SceneTest
 {
-	static CartBehav Cart { get { return Find<CartBehav>("CartContainer"); } }
 	static Save Progress { get { return Find<Save>("Save"); } }
 
 	static void Type(params string[] lines) { foreach (var l in lines) Run(l); }

@@ -16,6 +16,7 @@ public abstract class SceneTest
 	}
 
 	protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+	protected static CartBehav Cart { get { return Find<CartBehav>("CartContainer"); } }
 	protected static void Frames(int n) { Host.Frames(n); }
 	protected static string Run(string command) { return Host.Command(command); }
 }
