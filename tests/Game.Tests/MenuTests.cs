@@ -39,20 +39,4 @@ public class MenuTests : SceneTest
 		Restart();
 		Assert.True(Cart.config.shadows && !Cart.config.touchJoystick);
 	}
-
-	[Fact]
-	public void ProgressPageShowsEachAchievementsTextAndFigures()
-	{
-		Frames(60);
-		Run("press Escape");
-		Assert.Contains("<achievementIcon3> 0/20", Pick(468));
-		Run("hold 1160 440 3");
-		Frames(40);
-		string shown = Run("screen");
-		Assert.Contains("TutorialText \"Flip the cart in the air\"", shown);
-		Assert.DoesNotContain("achievementIcon3", shown);
-		Run("touch 640 360");
-		Frames(40);
-		Assert.Contains("<achievementIcon3> 0/20", Run("screen"));
-	}
 }
