@@ -146,7 +146,7 @@ public static partial class GameScene
 		for (int i = 0; i < 2; i++)
 		{
 			panel.objectInfo[i].onOffCounter = OnOff(3);
-			panel.objectInfo[i].plane3d = Obj("EventPlane" + i, mainCam, 0, 0.5f - i, 5);
+			panel.objectInfo[i].plane3d = Obj("EventPlane" + i, null, 5, 2.2f - 0.8f * i, 10);
 			panel.objectInfo[i].offset = new Vector3(0, 10, 0);
 		}
 		panel.texts = new EasyFontTextMesh[6];
@@ -156,8 +156,8 @@ public static partial class GameScene
 		panel.buttonArray = new GameObject[3];
 		for (int i = 0; i < 3; i++)
 		{
-			var b = Obj(buttonNames[i], panel.objectInfo[1].plane3d, i - 1, 0, 0);
-			Box(b, new Vector3(0.8f, 0.3f, 0.1f), true);
+			var b = Obj(buttonNames[i], panel.objectInfo[1].plane3d, 0, 0, i - 1);
+			Box(b, new Vector3(0.1f, 0.3f, 0.8f), true);
 			Add<ButtonScript>(b).thisButtonEnum = kinds[i];
 			panel.buttonArray[i] = b;
 		}

@@ -21,7 +21,7 @@ public static partial class GameScene
 		rampParent = Obj("Ramp", world);
 		Marker("Marker-SwipeDisable", 6, 0);
 		Marker("Marker-JumpInEnabled", 3, 0);
-		Marker("Marker-JumpInNow", -5, 0);
+		Marker("Marker-JumpInNow", -20, -2);
 		Marker("Marker-JumpOutEnabled", -45, -5);
 		Marker("Marker-JUMP", -61, -5).size = new Vector3(20, 12, 0.2f);
 		Marker("Marker-RocketON", -63, -12).size = new Vector3(20, 30, 1);

@@ -158,6 +158,8 @@ public static partial class GameScene
 		{
 			Slide(29 + i, "achievement " + i, 14, 6 + i, 1, null);
 			sbm.slideButtons[29 + i].energyOn = true;
+			sbm.slideButtons[29 + i].showMinuteSeconds = i == 4 || i == 9;
+			sbm.slideButtons[29 + i].precentOn = i == 11 || i == 15;
 		}
 		Slide(45, "achievement progress", 15, 14, 1, Tex("achievementProgress"));
 		sbm.slideButtons[45].energyOn = true;

@@ -30,12 +30,13 @@ public static class Host
 		var p = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (p.Length == 0) return "";
 		Func<int, float> num = i => float.Parse(p[i], CultureInfo.InvariantCulture);
+		KeyCode key = KeyCode.None;
+		if ((p[0] == "key" || p[0] == "press") && !Enum.TryParse(p[1], true, out key)) return "unknown key: " + p[1] + "\n";
 		switch (p[0])
 		{
 			case "frames": Frames((int)num(1)); return "";
-			case "key": Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true), p[2] == "down"); return "";
+			case "key": Input.SetKey(key, p[2] == "down"); return "";
 			case "press":
-				var key = (KeyCode)Enum.Parse(typeof(KeyCode), p[1], true);
 				Input.SetKey(key, true); Frames(1); Input.SetKey(key, false); Frames(1); return "";
 			case "click": Hold(num(1), num(2), 1); return "";
 			case "hold": Hold(num(1), num(2), (int)num(3)); return "";
@@ -48,6 +49,7 @@ public static class Host
 			case "button":
 				if (!UiButtons.Press(p[1])) return "no button " + p[1] + " is showing\n";
 				Frames(1); return "";
+			case "set": return Set(p[1], p[2], p[3], p[4]);
 			case "screen": return ScreenText();
 			case "quit": Application.Quit(); return "";
 			default: return "unknown command: " + p[0] + "\n";
@@ -74,6 +76,28 @@ public static class Host
 		Input.SetTouches();
 	}
 
+	// What Unity's inspector does while the game plays: sets a public field (FIELD may be a dotted path into a
+	// serializable field) of the named object's component, VALUE parsed to the field's type.
+	static string Set(string objectName, string typeName, string path, string value)
+	{
+		var go = GameObject.Find(objectName);
+		if (go == null) return "no object " + objectName + "\n";
+		object target = null;
+		foreach (var c in go.GetComponents<Component>())
+			if (c.GetType().Name == typeName) target = c;
+		if (target == null) return "no component " + typeName + " on " + objectName + "\n";
+		var names = path.Split('.');
+		for (int i = 0; ; i++)
+		{
+			var f = target?.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.Instance);
+			if (f == null) return "no field " + path + " in " + typeName + "\n";
+			if (i < names.Length - 1) { target = f.GetValue(target); continue; }
+			try { f.SetValue(target, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture)); }
+			catch (FormatException) { return "not a " + f.FieldType.Name + ": " + value + "\n"; }
+			return "";
+		}
+	}
+
 	public static string ScreenText()
 	{
 		var sb = new StringBuilder();
@@ -98,6 +122,11 @@ public static class Host
 			foreach (var t in go.GetComponents<EasyFontTextMesh>())
 				sb.AppendLine("EasyFontTextMesh " + go.name + " \"" + t.Text + "\"");
 		}
+		var terrain = GameObject.Find("TerrainProgression").GetComponent<TerrainProgression>();
+		foreach (var chunks in new[] { terrain.first, terrain.second })
+			foreach (var c in chunks.chunkC)
+				foreach (var chunk in new[] { c.chunkC1.chunk, c.chunkC2.chunk })
+					if (chunk.GetComponent<Renderer>().enabled) sb.AppendLine("terrain chunk " + chunk.name);
 		foreach (var name in UiButtons.Showing()) sb.AppendLine("uGUI button " + name);
 		sb.AppendLine(Status());
 		return sb.ToString();

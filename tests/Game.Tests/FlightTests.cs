@@ -73,7 +73,7 @@ public class FlightTests : SceneTest
 	[Fact]
 	public void VerticalAxisTurnsTheCartOnPC()
 	{
-		Find<MetaConfig>("MetaConfig").PC = true;
+		Run("set MetaConfig MetaConfig PC true");
 		TakeOff();
 		Run("key UpArrow down");
 		Fly(10);

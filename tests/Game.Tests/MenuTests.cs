@@ -39,4 +39,17 @@ public class MenuTests : SceneTest
 		Restart();
 		Assert.True(Cart.config.shadows && !Cart.config.touchJoystick);
 	}
+
+	[Fact]
+	public void EventPanelSetOpenInTheInspectorClosesByAClickOnItsButton()
+	{
+		Frames(60);
+		Run("set EventMenuManager EventMenuManager gui3DPanelHolder.enable true");
+		Frames(60);
+		Assert.Equal(8, Cart.jumpStage);
+		Assert.Contains("EasyFontTextMesh EventText3 \"Speed event\"", Run("screen"));
+		Run("click 515 360");
+		Frames(30);
+		Assert.Equal(0, Cart.jumpStage);
+	}
 }

@@ -110,18 +110,17 @@ public class RulesTests : SceneTest
 		Run("key Space down");
 		Frames(60);
 		var rb = Find<Rigidbody>("CartContainer");
-		var manager = Find<GameManager>("GameManager");
 		Vector3 velocity = rb.velocity;
 		Assert.True(velocity.magnitude > 0.5f);
 
-		manager.paused = true;
+		Run("set GameManager GameManager paused true");
 		Frames(1);
 		Vector3 at = rb.position;
 		Frames(30);
 		Assert.True(rb.isKinematic);
 		Assert.Equal(at, rb.position);
 
-		manager.paused = false;
+		Run("set GameManager GameManager paused false");
 		Frames(1);
 		Assert.False(rb.isKinematic);
 		Assert.True((rb.velocity - velocity).magnitude < 0.2f);

@@ -34,15 +34,15 @@ public class RunTests : SceneTest
 	[Fact]
 	public void GoodTimingLandsAndEarnsMoreThanLateTaps()
 	{
-		long good = SecondRun(70, 180);
+		long good = SecondRun(95, 150);
 		Assert.Contains("EasyFontTextMesh Goodbye earned \"" + good + " $\"", Run("screen"));
 		Assert.Equal(good, Progress.highScoreSlot.score);
 		Assert.True(PlayerPrefs.HasKey("GlobalSave2"));
-		Assert.Equal(75, Cart.coins); // both runs: 25 m and 50 m doubled in the first (no best yet); 25 m, 50 m at their rate below the best, 75 m doubled past it
+		Assert.Equal(90, Cart.coins); // both runs: 25, 50 and 75 m doubled in the first (no best yet), at their rate in the second (not past the best)
 
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "cartgame-test-" + System.Guid.NewGuid() + ".json");
 		Host.Start();
-		long late = SecondRun(88, 176);
+		long late = SecondRun(130, 160);
 		Assert.True(good > late, good + " earned with good timing, " + late + " with late taps");
 	}
 
@@ -79,8 +79,10 @@ public class RunTests : SceneTest
 		Frames(30);
 		Assert.True(Cart.nitro > 0);
 		Assert.True(Progress.achievements[27].score < 4);
-		Run("button NitroOff");
-		Assert.Equal(0, Cart.nitro);
+		Until(() => Cart.jumpStage == 6); // held through the landing, then continue: the cart stands still in the shop
+		Type("frames 300", "hold 1160 620 5", "frames 250", "touch 640 360", "frames 100");
+		Assert.Equal(0, Cart.jumpStage);
+		Assert.True(Find<Rigidbody>("CartContainer").velocity.magnitude < 0.1f);
 	}
 
 	[Fact]
@@ -118,7 +120,7 @@ public class RunTests : SceneTest
 	public void TerrainChunksAreShownAndHiddenAsTheCartMoves()
 	{
 		Frames(5);
-		bool Shown(string chunk) { return Find<Renderer>(chunk).enabled; }
+		bool Shown(string chunk) { return Run("screen").Contains("terrain chunk " + chunk + "\n"); }
 		Assert.True(Shown("NearChunk0b") && !Shown("NearChunk1b") && !Shown("NearChunk2a"));
 		FirstRunToTakeOff();
 		Until(() => Cart.transform.position.z < -85);

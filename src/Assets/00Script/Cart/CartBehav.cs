@@ -616,6 +616,7 @@ linkOffset =transform.position -linkCart.transform.position;
         menuItems.SetRocketButtonState(false);
 
         fueltankNitroOn = false;
+        nitro = 0;
         GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
     }
 
