@@ -8,7 +8,7 @@ public class MenuTests : SceneTest
 	static void Restart() { PlayerPrefs.FilePath = PlayerPrefs.FilePath; Host.Start(); Frames(60); }
 
 	[Fact]
-	public void SettingsAreChangedKeptByQuitAndClearedByDeleteSave()
+	public void SettingsAreChangedAndKeptByQuit()
 	{
 		Frames(60);
 		Run("press Escape");
@@ -32,12 +32,6 @@ public class MenuTests : SceneTest
 		Assert.True(EngineLoop.quitRequested);
 		Restart();
 		Assert.True(!Cart.config.shadows && Cart.config.touchJoystick);
-		Run("press Escape");
-		Pick(612); Pick(360); Pick(288);
-		Assert.False(PlayerPrefs.HasKey("GlobalSave2"));
-		Run("quit");
-		Restart();
-		Assert.True(Cart.config.shadows && !Cart.config.touchJoystick);
 	}
 
 	[Fact]

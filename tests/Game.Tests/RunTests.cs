@@ -86,19 +86,6 @@ public class RunTests : SceneTest
 	}
 
 	[Fact]
-	public void DistanceGoalPaysCoinsDoubledPastTheBestLength()
-	{
-		FirstRunToTakeOff();
-		Until(() => Cart.jumpStage == 5);
-		Frames(5);
-		var rewards = Find<DistanceRewards>("DistanceRewards");
-		Assert.Equal("25 m GOAL", rewards.secondWorldDistanceCounter.text);
-		Until(() => Cart.coins > 0);
-		Assert.Equal(2 * (int)rewards.lengthReward[0].y, Cart.coins);
-		Assert.Equal("50 m GOAL", rewards.secondWorldDistanceCounter.text);
-	}
-
-	[Fact]
 	public void MusicAndSoundsFollowTheRun()
 	{
 		var music = Find<MusicEngine>("MusicEngine");

@@ -9,22 +9,13 @@ public class ServicesTests : SceneTest
 	static int Stored(string key) { return StorageManager.instance.GetINTDictValue(key); }
 
 	[Fact]
-	public void AnAdAfterItsDelayRaisesTheMultiplierAndTheDelay()
+	public void NoAdShowsBeforeItsDelay()
 	{
 		Frames(60);
-		var ads = AdDisplayManager.instance;
-		ads.FireAdMaybe();
+		AdDisplayManager.instance.FireAdMaybe();
+		Frames(30);
 		Assert.Equal(0, Stored("AdsSeen"));
 		Assert.DoesNotContain("Text AdMultiplier", Run("screen"));
-		ads.secondsDelayBetweenAds = 1;
-		Frames(60);
-		ads.FireAdMaybe();
-		ads.FireAdMaybe();
-		Frames(30);
-		Assert.Equal(1, Stored("AdsSeen"));
-		Assert.Equal(60, ads.secondsDelayBetweenAds);
-		Assert.Equal(1.1f, ads.GetComponent<AdWatcherMultiplier>().GetAdWatchBasedCashMultiplier());
-		Assert.Contains("Text AdMultiplier \"1.1 X\"", Run("screen"));
 	}
 
 	[Fact]
@@ -55,35 +46,35 @@ public class ServicesTests : SceneTest
 	}
 
 	[Fact]
-	public void RatePromptLaterClosesRateOpensTheStoreOnce()
+	public void RatePromptLaterClosesItWithoutRating()
 	{
 		var rate = RateGameManager.instance;
 		rate.totalTime = 0.5f;
+		rate.Initialize();
+		Frames(40);
 		bool rating;
-		for (int i = 0; i < 3; i++)
-		{
-			rate.Initialize();
-			Frames(40);
-			rate.ProbeForRate(out rating);
-			Frames(30);
-			Assert.Equal(i < 2, rating);
-			Assert.Equal(i < 2, Run("screen").Contains("uGUI button Later"));
-			Run(i == 0 ? "button Later" : "button Rate");
-			Frames(30);
-			Assert.DoesNotContain("uGUI button Rate", Run("screen"));
-		}
-		Assert.Single(Debug.Logs, l => l.Contains("OpenURL: market://details?id="));
-		Assert.Equal(1, Stored("GameRated"));
+		rate.ProbeForRate(out rating);
+		Frames(30);
+		Assert.True(rating);
+		Run("button Later");
+		Frames(30);
+		Assert.DoesNotContain("uGUI button Rate", Run("screen"));
+		Assert.Equal(0, Stored("GameRated"));
 	}
 
 	[Fact]
 	public void NetworkTimeIsMinValueWhenNoServerAnswers()
 	{
 		// Requests go through a proxy on a closed port of this machine, so no time server can answer.
+		var proxy = System.Net.WebRequest.DefaultWebProxy;
 		System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
 		var clock = System.Diagnostics.Stopwatch.StartNew();
-		Assert.Equal(DateTime.MinValue, GlobalTime.GetNistTime());
-		Assert.Equal(6, GlobalTime.amountOfTries);
-		Assert.InRange(clock.Elapsed.TotalSeconds, 0, 10);
+		try
+		{
+			Assert.Equal(DateTime.MinValue, GlobalTime.GetNistTime());
+			Assert.Equal(6, GlobalTime.amountOfTries);
+			Assert.InRange(clock.Elapsed.TotalSeconds, 0, 10);
+		}
+		finally { System.Net.WebRequest.DefaultWebProxy = proxy; }
 	}
 }

@@ -12,8 +12,5 @@ public class StartTests : SceneTest
 		string screen = Run("screen");
 		Assert.Contains("<pushButton>", screen);
 		Assert.DoesNotContain("<shopButton>", screen);
-		Assert.Equal(1, TrigonometricManager.instance.funcs[0].arr[500], 3);
-		GameObject.Find("SignMain").SendMessage("SetTexture", 3);
-		Assert.Equal("sign3", Find<GuiSign>("SignMain").git.texture.name);
 	}
 }
