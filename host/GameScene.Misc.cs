@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 // Sound objects, the cart-element models of the hub, input, steering, stunts, events and the managers.
@@ -119,7 +118,7 @@ public static partial class GameScene
 
 		var gmGo = new GameObject("GameManager");
 		Add<GameManager>(gmGo);
-		Add<PhysicsPauseSystem>(gmGo).rigidbodies = new List<Rigidbody>();
+		Add<PhysicsPauseSystem>(gmGo);
 		var ui = Add<UIManager>(gmGo);
 		ui.UIBatchEntries = News<UIBatchEntry>(1);
 		ui.UIBatchEntries[0].name = "shop";
@@ -136,7 +135,6 @@ public static partial class GameScene
 		for (int i = 0; i < achievementNames.Length; i++)
 			sdk.achievements[i] = new SDKManager.Achievement { name = achievementNames[i], iOS_id = "ios." + i, android_id = "achievement_" + i };
 		sdk.leaderboard = new[] { new SDKManager.Leaderboard { name = "High score", iOS_id = "ios.highscore", android_id = "leaderboard_highscore" } };
-		sdk.purchases = new SDKManager.Purchase[0];
 
 		var events = Add<EventMenuManager>(new GameObject("EventMenuManager"));
 		var panel = events.gui3DPanelHolder;
@@ -163,7 +161,6 @@ public static partial class GameScene
 		}
 		events.eventHolder.events = News<EventManagerEvent>(2);
 		for (int i = 0; i < 2; i++) { var e = events.eventHolder.events[i]; e.eventNameloc = 136 + 3 * i; e.eventSubtitleloc = 137 + 3 * i; e.eventHintloc = 138 + 3 * i; }
-		events.eventHolder.currentEvent = events.eventHolder.events[0];
 	}
 
 	// The managers that hold references to the cart get them once it exists.

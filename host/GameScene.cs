@@ -71,7 +71,6 @@ public static partial class GameScene
 	static Texture2D Tex(string name) { return new Texture2D(4, 4) { name = name }; }
 	static Texture2D[] Texs(string prefix, int n) { var a = new Texture2D[n]; for (int i = 0; i < n; i++) a[i] = Tex(prefix + i); return a; }
 	static AudioClip Clip(string name) { return new AudioClip(name, 1f); }
-	static AudioClip[] Clips(string prefix, int n) { var a = new AudioClip[n]; for (int i = 0; i < n; i++) a[i] = Clip(prefix + i); return a; }
 	static AnimationCurve Line() { return AnimationCurve.Linear(0, 0, 1, 1); }
 	static AnimationCurve Flat(float v) { return AnimationCurve.Linear(0, v, 1, v); }
 	static Material Mat(string name) { return new Material { name = name }; }

@@ -6,5 +6,5 @@ namespace UnityEngine
 	public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 	public class HideInInspector : Attribute { }
 	public class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-	public class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } public string menuName { get; set; } public int order { get; set; } }
+	public class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
 		public static readonly List<string> Logs = new List<string>();
 		public static bool echo = true;
 		public static void Log(object message) { Write("[log] " + message); }
-		public static void LogWarning(object message) { Write("[warning] " + message); }
 		public static void LogError(object message) { Write("[error] " + message); }
 		static void Write(string line)
 		{

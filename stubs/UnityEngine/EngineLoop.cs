@@ -116,7 +116,6 @@ namespace UnityEngine
 			Time.deltaTime = frameDelta * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
-			Time.frameCount = frameCount;
 
 			foreach (var b in behaviours.ToArray())
 				if (Live(b) && !b.started) { b.started = true; Call(b, "Start"); }

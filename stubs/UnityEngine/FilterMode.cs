@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: FilterMode of a texture.
 namespace UnityEngine
 {
-	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum FilterMode { Point, Bilinear }
 }

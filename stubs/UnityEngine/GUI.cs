@@ -22,8 +22,6 @@ namespace UnityEngine
 		public string text = "";
 		public Texture image;
 		public GUIContent() { }
-		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
 	}
 
 	public class GUIStyle
@@ -31,7 +29,6 @@ namespace UnityEngine
 		public Font font;
 		public RectOffset border = new RectOffset();
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { font = other.font; border = other.border; }
 	}
 
 	public static class GUIUtility
@@ -60,17 +57,10 @@ namespace UnityEngine
 			if (used || !Input.GetMouseButtonUp(0) || !Inside(r)) return false;
 			return used = true;
 		}
-		public static bool Button(Rect position, string text) { return Clicked("Button", position, Label(text, null)); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Clicked("Button", position, Label(text, null)); }
-		public static bool Button(Rect position, Texture image) { return Clicked("Button", position, Label(null, image)); }
 		public static bool Button(Rect position, Texture image, GUIStyle style) { return Clicked("Button", position, Label(null, image)); }
-		public static bool Button(Rect position, GUIContent content) { return Clicked("Button", position, Label(content.text, content.image)); }
-		public static bool Button(Rect position, GUIContent content, GUIStyle style) { return Clicked("Button", position, Label(content.text, content.image)); }
 
 		static bool Held(Rect r, string label) { Record("RepeatButton", r, label); return Input.GetMouseButton(0) && Inside(r); }
-		public static bool RepeatButton(Rect position, string text) { return Held(position, Label(text, null)); }
-		public static bool RepeatButton(Rect position, string text, GUIStyle style) { return Held(position, Label(text, null)); }
-		public static bool RepeatButton(Rect position, Texture image) { return Held(position, Label(null, image)); }
 		public static bool RepeatButton(Rect position, Texture image, GUIStyle style) { return Held(position, Label(null, image)); }
 		public static bool RepeatButton(Rect position, GUIContent content, GUIStyle style) { return Held(position, Label(content.text, content.image)); }
 

@@ -13,7 +13,6 @@ namespace UnityEngine
 		public int layer;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -24,7 +23,6 @@ namespace UnityEngine
 		}
 
 		public bool activeSelf { get { return isActive; } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public bool activeInHierarchy { get { return isActive && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public static GameObject Find(string name)
@@ -62,11 +60,6 @@ namespace UnityEngine
 			foreach (var c in components) if (c is T t && !c.destroyed) list.Add(t);
 			return list.ToArray();
 		}
-		public T GetComponentInChildren<T>()
-		{
-			var all = GetComponentsInChildren<T>();
-			return all.Length > 0 ? all[0] : default(T);
-		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
@@ -96,7 +89,6 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName) { Send(methodName, null, false, true); }
 		public void SendMessage(string methodName, object value) { Send(methodName, value, true, true); }
-		public void BroadcastMessage(string methodName) { Send(methodName, null, false, true); }
 
 		internal bool Send(string methodName, object value, bool hasValue, bool requireReceiver)
 		{

@@ -7,14 +7,12 @@ namespace UnityEngine
 		string objectName = "";
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public static void Destroy(Object obj) { Destroy(obj, 0f); }
-		public static void Destroy(Object obj, float t)
+		public static void Destroy(Object obj)
 		{
 			if (!ReferenceEquals(obj, null)) EngineLoop.Destroy(obj);
 		}
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
-		public static implicit operator bool(Object o) { return !IsNull(o); }
 		public static bool operator ==(Object a, Object b) { return IsNull(a) ? IsNull(b) : !IsNull(b) && ReferenceEquals(a, b); }
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }

@@ -7,14 +7,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	[Flags]
-	public enum RigidbodyConstraints
-	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
-		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
-	}
-
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezeRotationY = 32, FreezeRotationZ = 64 }
 
 	public struct LayerMask
 	{
@@ -37,21 +30,13 @@ namespace UnityEngine
 		public float mass = 1f;
 		public float drag;
 		public float angularDrag = 0.05f;
-		public bool useGravity = true;
 		public bool isKinematic;
 		public RigidbodyConstraints constraints;
 		internal Vector3 force, torque;
 
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			if (mode == ForceMode.Force) force += f;
-			else if (mode == ForceMode.Acceleration) force += f * mass;
-			else if (mode == ForceMode.Impulse) velocity += f / mass;
-			else velocity += f;
-		}
+		public void AddForce(Vector3 f) { force += f; }
 		public void AddTorque(Vector3 t) { torque += t; }
 		public void AddTorque(float x, float y, float z) { torque += new Vector3(x, y, z); }
 		public void ResetInertiaTensor() { }
@@ -73,7 +58,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public PhysicMaterial material;
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 		public Rigidbody attachedRigidbody
 		{
@@ -133,7 +117,7 @@ namespace UnityEngine
 				var rb = go.GetComponent<Rigidbody>();
 				if (rb == null || !go.activeInHierarchy) continue;
 				if (rb.isKinematic) { rb.force = rb.torque = rb.velocity = rb.angularVelocity = Vector3.zero; continue; }
-				Vector3 accel = rb.force / rb.mass + (rb.useGravity ? gravity : Vector3.zero);
+				Vector3 accel = rb.force / rb.mass + gravity;
 				rb.velocity = (rb.velocity + accel * dt) * Mathf.Clamp01(1f - rb.drag * dt);
 				Vector3 localTorque = Quaternion.Inverse(rb.rotation) * rb.torque, inertia = rb.inertiaTensor;
 				Vector3 angularAccel = rb.rotation * new Vector3(localTorque.x / inertia.x, localTorque.y / inertia.y, localTorque.z / inertia.z);
@@ -143,9 +127,6 @@ namespace UnityEngine
 				var c = rb.constraints;
 				Vector3 v = rb.velocity, w = rb.angularVelocity;
 				if ((c & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
-				if ((c & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
-				if ((c & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
-				if ((c & RigidbodyConstraints.FreezeRotationX) != 0) w.x = 0;
 				if ((c & RigidbodyConstraints.FreezeRotationY) != 0) w.y = 0;
 				if ((c & RigidbodyConstraints.FreezeRotationZ) != 0) w.z = 0;
 				rb.velocity = v; rb.angularVelocity = w;
@@ -226,12 +207,11 @@ namespace UnityEngine
 				if (c.bounds.IntersectRay(ray, out d) && d <= best)
 				{
 					best = d; hit = true;
-					hitInfo = new RaycastHit { point = ray.GetPoint(d), distance = d, collider = c };
+					hitInfo = new RaycastHit { point = ray.GetPoint(d), collider = c };
 				}
 			}
 			return hit;
 		}
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, ~0); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, ~0); }
 
 		internal static void MouseDown()

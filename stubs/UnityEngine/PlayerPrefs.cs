@@ -13,7 +13,6 @@ namespace UnityEngine
 		class Store
 		{
 			public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
 		}
 		static Store store;
@@ -39,16 +38,13 @@ namespace UnityEngine
 			}
 		}
 
-		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
+		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Data.ints.TryGetValue(key, out var v) ? v : defaultValue; }
-		public static float GetFloat(string key) { return Data.floats.TryGetValue(key, out var v) ? v : 0f; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Data.strings.TryGetValue(key, out var v) ? v : defaultValue; }
 		public static void SetInt(string key, int value) { Data.ints[key] = value; Save(); }
-		public static void SetFloat(string key, float value) { Data.floats[key] = value; Save(); }
 		public static void SetString(string key, string value) { Data.strings[key] = value; Save(); }
-		public static void DeleteKey(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); Save(); }
 		public static void DeleteAll() { store = new Store(); Save(); }
 		public static void Save()
 		{

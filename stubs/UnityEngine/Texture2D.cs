@@ -6,7 +6,6 @@ namespace UnityEngine
 		readonly Color[] pixels;
 
 		public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
-		public Texture2D(string name, int width, int height) : this(width, height) { this.name = name; }
 
 		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
 		{

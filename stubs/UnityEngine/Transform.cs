@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
 	public class Transform : Component, System.Collections.IEnumerable
 	{
 		Transform parentTransform;
@@ -34,15 +32,7 @@ namespace UnityEngine
 				position = pos; rotation = rot;
 			}
 		}
-		public void SetParent(Transform p) { parent = p; }
 		public System.Collections.IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
-		public Transform Find(string childName)
-		{
-			foreach (var c in children) if (c.name == childName) return c;
-			return null;
-		}
 
 		public Vector3 position
 		{
@@ -54,12 +44,8 @@ namespace UnityEngine
 			get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -72,17 +58,8 @@ namespace UnityEngine
 			p = Quaternion.Inverse(localRotation) * (p - localPosition);
 			return new Vector3(p.x / localScale.x, p.y / localScale.y, p.z / localScale.z);
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.Euler(eulers);
-			else rotation = Quaternion.Euler(eulers) * rotation;
-		}
-		public void Translate(Vector3 translation) { position = position + rotation * translation; }
-		public void LookAt(Transform target) { LookAt(target.position); }
+		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 		public void LookAt(Vector3 worldPosition)
 		{
 			Vector3 dir = worldPosition - position;
