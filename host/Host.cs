@@ -82,20 +82,25 @@ public static class Host
 	{
 		var go = GameObject.Find(objectName);
 		if (go == null) return "no object " + objectName + "\n";
-		object target = null;
-		foreach (var c in go.GetComponents<Component>())
-			if (c.GetType().Name == typeName) target = c;
+		object target = Named(go, typeName);
 		if (target == null) return "no component " + typeName + " on " + objectName + "\n";
-		var names = path.Split('.');
-		for (int i = 0; ; i++)
+		FieldInfo f = null;
+		foreach (var name in path.Split('.'))
 		{
-			var f = target?.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.Instance);
+			if (f != null) target = f.GetValue(target);
+			f = target?.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
 			if (f == null) return "no field " + path + " in " + typeName + "\n";
-			if (i < names.Length - 1) { target = f.GetValue(target); continue; }
-			try { f.SetValue(target, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture)); }
-			catch (FormatException) { return "not a " + f.FieldType.Name + ": " + value + "\n"; }
-			return "";
 		}
+		try { f.SetValue(target, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture)); }
+		catch (FormatException) { return "not a " + f.FieldType.Name + ": " + value + "\n"; }
+		return "";
+	}
+
+	static Component Named(GameObject go, string typeName)
+	{
+		foreach (var c in go.GetComponents<Component>())
+			if (c.GetType().Name == typeName) return c;
+		return null;
 	}
 
 	public static string ScreenText()
@@ -135,11 +140,8 @@ public static class Host
 	public static object Field(string objectName, string typeName, string field)
 	{
 		var go = GameObject.Find(objectName);
-		if (go == null) return null;
-		foreach (var c in go.GetComponents<Component>())
-			if (c.GetType().Name == typeName)
-				return c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(c);
-		return null;
+		var c = go != null ? Named(go, typeName) : null;
+		return c?.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(c);
 	}
 
 	static string Status()

@@ -56,7 +56,7 @@ public class ServicesTests : SceneTest
 		rate.ProbeForRate(out rating);
 		Frames(30);
 		Assert.True(rating);
-		Run("button Later");
+		Assert.Equal("", Run("button Later"));
 		Frames(30);
 		Assert.DoesNotContain("uGUI button Rate", Run("screen"));
 		Assert.Equal(0, Stored("GameRated"));
