@@ -27,6 +27,7 @@ public class AfterRunTests : SceneTest
 		var cart = Find<CartBehav>("CartContainer");
 		save.money = 5000;
 		save.achievements[3].maxScore = 1;
+		save.achievements[33].maxScore = 0.99f;
 		Find<RateGameManager>("RateGameManager").totalTime = 10;
 		Run("hold 1000 360 30");
 		for (int i = 0; i < 100 && cart.jumpStage < 6; i++) { Run("touch 640 360"); Frames(8); }
@@ -54,6 +55,8 @@ public class AfterRunTests : SceneTest
 		Assert.Contains("New wings to buy", shop);
 		Run("button ShopBack");
 		Frames(120);
-		Assert.Contains("Best score", Run("screen"));
+		string panel = Run("screen");
+		Assert.Contains("Best score", panel);
+		Assert.Contains("1 minutes", panel);
 	}
 }

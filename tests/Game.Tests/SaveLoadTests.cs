@@ -22,6 +22,7 @@ public class SaveLoadTests : SceneTest
 		save.cartElementStates[83] = 0;
 		save.cartElementStates[86] = 1;
 		save.achievements[38].score = 1;
+		Assert.Equal("bad arguments: click 5\n", Run("click 5"));
 
 		save = Restart();
 		Assert.Equal(1234, save.money);

@@ -1265,6 +1265,7 @@ if (alive)
 			UpdateRigidbodyParamsAfterJumpStageChange();
 		}
 
+		localSave.achievements[33].maxScore += Time.deltaTime / 60;
 		if(jumpStage == 5 && !NCrash.wheel1.ON && !NCrash.wheel2.ON )
 		{
 			localSave.achievements[4].score += Time.deltaTime / 60;
