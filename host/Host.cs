@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
@@ -25,39 +27,45 @@ public static class Host
 
 	static void Mouse(float x, float y) { Input.mousePosition = new Vector3(x, Screen.height - y, 0); }
 
+	// How many arguments each command needs, and whether they are numbers: checked before the command acts.
+	static readonly Dictionary<string, (int count, bool numbers)> arguments = new Dictionary<string, (int, bool)>
+	{
+		["frames"] = (1, true), ["key"] = (2, false), ["press"] = (1, false), ["click"] = (2, true), ["hold"] = (3, true),
+		["touch"] = (2, true), ["swipe"] = (5, true), ["button"] = (1, false), ["set"] = (4, false),
+	};
+
 	public static string Command(string line)
 	{
 		var p = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (p.Length == 0) return "";
 		Func<int, float> num = i => float.Parse(p[i], CultureInfo.InvariantCulture);
-		try
+		if (arguments.TryGetValue(p[0], out var need) && (p.Length <= need.count
+			|| need.numbers && !p.Skip(1).Take(need.count).All(a => float.TryParse(a, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _))))
+			return "bad arguments: " + line.Trim() + "\n";
+		KeyCode key = KeyCode.None;
+		if ((p[0] == "key" || p[0] == "press") && !Enum.TryParse(p[1], true, out key)) return "unknown key: " + p[1] + "\n";
+		switch (p[0])
 		{
-			KeyCode key = KeyCode.None;
-			if ((p[0] == "key" || p[0] == "press") && !Enum.TryParse(p[1], true, out key)) return "unknown key: " + p[1] + "\n";
-			switch (p[0])
-			{
-				case "frames": Frames((int)num(1)); return "";
-				case "key": Input.SetKey(key, p[2] == "down"); return "";
-				case "press":
-					Input.SetKey(key, true); Frames(1); Input.SetKey(key, false); Frames(1); return "";
-				case "click": Hold(num(1), num(2), 1); return "";
-				case "hold": Hold(num(1), num(2), (int)num(3)); return "";
-				case "touch":
-					var at = new Vector2(num(1), Screen.height - num(2));
-					Input.SetTouches(new Touch { position = at, phase = TouchPhase.Began }); Frames(1);
-					Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended }); Frames(1);
-					Input.SetTouches(); return "";
-				case "swipe": Swipe(num(1), num(2), num(3), num(4), (int)num(5)); return "";
-				case "button":
-					if (!UiButtons.Press(p[1])) return "no button " + p[1] + " is showing\n";
-					Frames(1); return "";
-				case "set": return Set(p[1], p[2], p[3], p[4]);
-				case "screen": return ScreenText();
-				case "quit": Application.Quit(); return "";
-				default: return "unknown command: " + p[0] + "\n";
-			}
+			case "frames": Frames((int)num(1)); return "";
+			case "key": Input.SetKey(key, p[2] == "down"); return "";
+			case "press":
+				Input.SetKey(key, true); Frames(1); Input.SetKey(key, false); Frames(1); return "";
+			case "click": Hold(num(1), num(2), 1); return "";
+			case "hold": Hold(num(1), num(2), (int)num(3)); return "";
+			case "touch":
+				var at = new Vector2(num(1), Screen.height - num(2));
+				Input.SetTouches(new Touch { position = at, phase = TouchPhase.Began }); Frames(1);
+				Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended }); Frames(1);
+				Input.SetTouches(); return "";
+			case "swipe": Swipe(num(1), num(2), num(3), num(4), (int)num(5)); return "";
+			case "button":
+				if (!UiButtons.Press(p[1])) return "no button " + p[1] + " is showing\n";
+				Frames(1); return "";
+			case "set": return Set(p[1], p[2], p[3], p[4]);
+			case "screen": return ScreenText();
+			case "quit": Application.Quit(); return "";
+			default: return "unknown command: " + p[0] + "\n";
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException) { return "bad arguments: " + line.Trim() + "\n"; }
 	}
 
 	static void Hold(float x, float y, int frames)
