@@ -97,14 +97,17 @@ public static class Host
 		object target = Named(go, typeName);
 		if (target == null) return "no component " + typeName + " on " + objectName + "\n";
 		FieldInfo f = null;
+		var outer = new List<(object owner, FieldInfo field)>();
 		foreach (var name in path.Split('.'))
 		{
-			if (f != null) target = f.GetValue(target);
+			if (f != null) { outer.Add((target, f)); target = f.GetValue(target); }
 			f = target?.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
 			if (f == null) return "no field " + path + " in " + typeName + "\n";
 		}
-		try { f.SetValue(target, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture)); }
-		catch (FormatException) { return "not a " + f.FieldType.Name + ": " + value + "\n"; }
+		try { f.SetValue(target, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture)); }
+		catch (Exception e) when (e is FormatException || e is ArgumentException) { return "not a " + f.FieldType.Name + ": " + value + "\n"; }
+		// A struct on the path was changed as a copy: store each one back into the field that holds it.
+		for (int i = outer.Count - 1; i >= 0; i--) { outer[i].field.SetValue(outer[i].owner, target); target = outer[i].owner; }
 		return "";
 	}
 

@@ -42,6 +42,10 @@ public class MenuTests : SceneTest
 		Frames(60);
 		Assert.Equal(8, Cart.jumpStage);
 		Assert.Contains("EasyFontTextMesh EventText3 \"Speed event\"", Run("screen"));
+		Assert.Equal("", Run("set EventActivate ButtonScript thisButtonEnum Skip"));
+		Assert.Equal(ButtonEnum.Skip, Find<ButtonScript>("EventActivate").thisButtonEnum);
+		Run("set CartContainer CartBehav WheelStartParams.z 0.5");
+		Assert.Equal(0.5f, Cart.WheelStartParams.z);
 		Run("click 515 360");
 		Frames(30);
 		Assert.Equal(0, Cart.jumpStage);
