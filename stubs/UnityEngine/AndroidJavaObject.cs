@@ -1,9 +1,10 @@
 // Stand-in for the Unity engine: AndroidJavaObject, a Java object of the plain device stand-in.
 namespace UnityEngine
 {
-	public class AndroidJavaObject
+	public class AndroidJavaObject : System.IDisposable
 	{
 		internal AndroidJavaObject() { }
+		public void Dispose() { }
 
 		public FieldType GetStatic<FieldType>(string fieldName) { return Answer<FieldType>(); }
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(); }

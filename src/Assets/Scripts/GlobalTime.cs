@@ -35,7 +35,7 @@ public class GlobalTime  {
 			try
 			{
 				Debug.Log(" asking" + ntpServer[amountOfTries] + " about the time");
-				var response = (HttpWebResponse)httpReq.GetResponse();
+				using var response = (HttpWebResponse)httpReq.GetResponse();
 				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					string dateResp = response.Headers["date"];

@@ -248,14 +248,16 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 				}
 
 				HideIconWithOKResult(false);
+				return;
 			}
 			
 		}
-		else
+		else if (localDataj == null)
 		{
 			Debug.LogError("Cloud Save - Conversion to json didn't work out");
 
 			HideIconWithOKResult(false);
+			return;
 		}
 
 		
@@ -352,6 +354,7 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 		else
 		{
 			Debug.Log("Cloud Save did not authenticate correctly, local save should be loaded so - no biggie...");
+			HideIconWithOKResult(false);
 		}
 
 	}
@@ -557,6 +560,7 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 			{
 				SaveLocal();
 			}
+			HideIconWithOKResult(false);
 		}
 	}
 
@@ -605,6 +609,10 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 			string localData = StorageManager.instance.ToString();
 			StringToGameData(data, localData);
 
+		}
+		else
+		{
+			HideIconWithOKResult(false);
 		}
 
 	}

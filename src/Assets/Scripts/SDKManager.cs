@@ -63,6 +63,10 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 		AppodealAds.Unity.Api.Appodeal.requestAndroidMPermissions(this);
 
 	}
+	void OnDestroy()
+	{
+		OnAuthenticationCallback -= AuthenticatedGPGSMethod;
+	}
 	void Start()
 	{
 		ConnectToSocial (false);
@@ -101,10 +105,10 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 
 	public bool IsPlayServicesAvailable()
 	{
-			AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+			using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			using AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
 
-			AndroidJavaObject packageManager = currentActivity.Call <AndroidJavaObject>("getPackageManager");
+			using AndroidJavaObject packageManager = currentActivity.Call <AndroidJavaObject>("getPackageManager");
 			AndroidJavaObject intent = null;
 
 			try
@@ -120,12 +124,13 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 
 
 		Debug.Log ("Is Play Games installed: " +(intent != null));
+		intent?.Dispose();
 
 
-			AndroidJavaClass up2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject currentActivity2 = up2.GetStatic<AndroidJavaObject>("currentActivity");
+			using AndroidJavaClass up2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			using AndroidJavaObject currentActivity2 = up2.GetStatic<AndroidJavaObject>("currentActivity");
 
-			AndroidJavaObject packageManager2 = currentActivity2.Call <AndroidJavaObject>("getPackageManager");
+			using AndroidJavaObject packageManager2 = currentActivity2.Call <AndroidJavaObject>("getPackageManager");
 			AndroidJavaObject intent2 = null;
 			int recentException = 0;
 
@@ -171,6 +176,7 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 					break;
 			}
 
+		intent2?.Dispose();
 		return recentException == 0;
 	}
 
