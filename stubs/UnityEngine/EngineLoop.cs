@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the player loop (scene load, Awake/Start, FixedUpdate with physics,
-// Update, LateUpdate, OnGUI, quit). The host drives it frame by frame.
+// Update, LateUpdate, OnGUI, OnDestroy at Destroy and scene load, quit). The host drives it frame by frame.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -30,6 +30,7 @@ namespace UnityEngine
 		public static void LoadScene(string name, Action build)
 		{
 			scenes[name] = build;
+			foreach (var b in behaviours.ToArray()) if (b.awoken && !b.destroyed) Call(b, "OnDestroy");
 			foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
 			objects.Clear(); behaviours.Clear();
 			Time.timeSinceLevelLoad = 0f;
@@ -67,10 +68,11 @@ namespace UnityEngine
 
 		internal static void Destroy(Object obj)
 		{
+			if (obj is MonoBehaviour b && b.awoken && !b.destroyed) Call(b, "OnDestroy");
 			obj.destroyed = true;
 			if (obj is GameObject go)
 			{
-				foreach (var c in go.components) c.destroyed = true;
+				foreach (var c in go.components) { if (c is MonoBehaviour m && m.awoken && !m.destroyed) Call(m, "OnDestroy"); c.destroyed = true; }
 				foreach (var child in go.transform.children.ToArray()) Destroy(child.gameObject);
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 				objects.Remove(go);
