@@ -27,11 +27,11 @@ public class PhysicsPauseSystem : MonoBehaviour {
 		rigidbodiesData = new List<RigidbodyData>();
 		foreach(Rigidbody b in rigidbodies)
 		{
-			b.isKinematic = true;
 			RigidbodyData data = new RigidbodyData();
 			data.velocity = b.velocity;
 			data.angularVelocity = b.angularVelocity;
 			rigidbodiesData.Add(data);
+			b.isKinematic = true;
 		}
 	}
 
