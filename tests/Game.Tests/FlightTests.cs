@@ -53,6 +53,26 @@ public class FlightTests : SceneTest
 		Assert.True(stunt.points > plain.points);
 		Assert.True(stunt.money > plain.money);
 		Assert.True(Stunts.pointsGotOnce > 0);
+		Assert.Equal(1, Stunts.versatile);
+
+		// every stunt done in one flight adds to the Combos achievement once, not every frame
+		float combos = Cart.localSave.achievements[5].score;
+		for (int i = 1; i <= 12; i++) Stunts.pointsForStuntsSum[i] += 1;
+		Frames(10);
+		Assert.Equal(combos + 12, Cart.localSave.achievements[5].score);
+	}
+
+	// stunts E and H bought: E, then H, then back to E; leaving H starts no new stunt
+	[Fact]
+	public void LeavingStuntHBackToECountsNoNewStunt()
+	{
+		Find<Save>("Save").cartElementStates[75] = Find<Save>("Save").cartElementStates[78] = 17;
+		TakeOff();
+		while (Stunts.stuntState != 9 && Cart.jumpStage == 5) Run("hold 947 620 2");
+		float started = Cart.localSave.achievements[1].score;
+		while (Stunts.stuntState == 9 && Cart.jumpStage == 5) Run("hold 1160 620 2");
+		Assert.Equal(5, Stunts.stuntState);
+		Assert.Equal(started, Cart.localSave.achievements[1].score);
 	}
 
 	[Fact]

@@ -47,6 +47,7 @@ public class StuntManager : MonoBehaviour {
 	public float pointsGotOnce;
 	//that which makes you versatile - adds multiplier
 	public float versatile;
+	private bool versatileScored;
 	public float versatileMultiplier = 0.3f;
 	//multipliers used by stunts
 	public float hopsFinesseMultipier = 2f;
@@ -251,6 +252,7 @@ public class StuntManager : MonoBehaviour {
 		pointMultipier = 1;
 		pointsGotOnce=0;
 		versatile = 0;
+		versatileScored = false;
 		ResetSum ();
 	}
 
@@ -268,6 +270,7 @@ public class StuntManager : MonoBehaviour {
     }
 	public void SUM() {
 
+		versatile = 0;
 		for (int i = 0; i < pointsForStuntsOnce.Length; i++) {
 			if (pointsForStuntsSum [i] > 0) {
 				versatile += 1;
@@ -413,7 +416,8 @@ public class StuntManager : MonoBehaviour {
 		if(pointsForStuntsSum[1] > 0 && 			  pointsForStuntsSum[2] > 0 && 
 				pointsForStuntsSum[3] > 0 && pointsForStuntsSum[4] > 0 && pointsForStuntsSum[5] > 0 && pointsForStuntsSum[6] > 0 && 
 				pointsForStuntsSum[7] > 0 && 		  pointsForStuntsSum[8] > 0 &&
-				pointsForStuntsSum[9] > 0 && 		  pointsForStuntsSum[10] > 0 &&	pointsForStuntsSum[11] > 0 && pointsForStuntsSum[12] > 0){
+				pointsForStuntsSum[9] > 0 && 		  pointsForStuntsSum[10] > 0 &&	pointsForStuntsSum[11] > 0 && pointsForStuntsSum[12] > 0 && !versatileScored){
+			versatileScored = true;
 			cBeh.localSave.achievements [5].score += versatile;
 		}
 	}
@@ -567,7 +571,7 @@ public class StuntManager : MonoBehaviour {
 	  		character.GetComponent<Animation> ()["stuntAstart"].wrapMode = WrapMode.Once;
 	  		character.GetComponent<Animation>() ["stuntAstart"].speed = stuntSpeeds [0].mAnimSpeed;
 	  		character.GetComponent<Animation> ().Play ("stuntAstart");
-	  		character.GetComponent<Animation>() ["stuntA"].speed = stuntSpeeds[0].constantSpeed;
+	  		character.GetComponent<Animation>() ["stuntA"].speed = stuntSpeeds[0].mContSpeed;
 	  		character.GetComponent<Animation> ().PlayQueued ("stuntA");
 
 	  		cooldown = stuntSpeeds [0].mCooldown;
@@ -741,7 +745,7 @@ public class StuntManager : MonoBehaviour {
 	  		bttns.ResetOrderNo();
 	  		bttns.batch [6].isOn = false;
 	  		stuntState = 0;
-	  		cooldown = stuntSpeeds [8].mCooldown;
+	  		cooldown = stuntSpeeds [9].mCooldown;
 	  		orderedBatch = 2;
 	  		//stunt moves
 	  		character.GetComponent<Animation>() ["stuntEend2"].wrapMode = WrapMode.Once;
@@ -868,7 +872,7 @@ public class StuntManager : MonoBehaviour {
 	  		character.GetComponent<Animation>() ["stuntE"].speed = stuntSpeeds [8].mContSpeed;
 	  		character.GetComponent<Animation> ().PlayQueued ("stuntE");
 
-	  		stuntSuperHot.AddSuperHotness (9, true);
+	  		stuntSuperHot.AddSuperHotness (9, false);
 	  	}
 
 	  	//I module
@@ -965,7 +969,7 @@ public class StuntManager : MonoBehaviour {
 	 		bttns.ResetOrderNo();
 	 		bttns.batch [12].isOn = false;
 	 		stuntState = 10;
-	 		cooldown = stuntSpeeds [20].cooldown;
+	 		cooldown = stuntSpeeds [20].mCooldown;
 	 		orderedBatch = 11;
 
 	 		if (character.GetComponent<Animation>().IsPlaying("stuntIstuntJ") == true ) {
