@@ -578,7 +578,7 @@ public class CharAnim : MonoBehaviour
 		if (Mathf.Abs(cBeh.fullDistanceToStopMoving)>0.19f){
 			 if (GetComponent<Animation>().IsPlaying("startTaunt") || (GetComponent<Animation>().IsPlaying("standWait"))){
 				
-				GetComponent<Animation>().CrossFade("walk",0.4f); GetComponent<Animation>().Play("walk");
+				GetComponent<Animation>().CrossFade("walk",0.4f);
 
 			}
 			
@@ -626,7 +626,6 @@ public class CharAnim : MonoBehaviour
 	public void Idle()
 	{
         GetComponent<Animation>().CrossFade("standWait",1);
-		GetComponent<Animation>().Play("standWait");
 	}
 	
 	public void JumpInTheCart()
@@ -665,7 +664,6 @@ public class CharAnim : MonoBehaviour
 	{
 		GetComponent<Animation>()["stuntAstart"].wrapMode = WrapMode.Once;
 		GetComponent<Animation>().Play("stuntAstart");
-		GetComponent<Animation>().Play("stuntA");
 		GetComponent<Animation>().PlayQueued("stuntA");
 	}
 	
