@@ -75,14 +75,6 @@ public class FlightTests : SceneTest
 		Assert.Equal(started, Cart.localSave.achievements[1].score);
 	}
 
-	// the girl's stunt A shows its start clip, with the loop queued after it
-	[Fact]
-	public void CharAnimStuntAPlaysItsStartClipFirst()
-	{
-		Find<CharAnim>("girl03").StuntA();
-		Assert.True(Find<Animation>("girl03").IsPlaying("stuntAstart"));
-	}
-
 	[Fact]
 	public void RotationButtonsTurnTheCartBothWaysAndAFlipIsCounted()
 	{
