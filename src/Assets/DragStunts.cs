@@ -391,7 +391,10 @@ public class DragStunts : MonoBehaviour
 
 		float enter = fadeIn.Evaluate(1 - enterSmallSlotCounter);
 		
-		slot.transform.localScale = new Vector3(enter * slotScale, enter * slotScale, enter * slotScale);
+		if(timerTime >= .3f)
+		{
+			slot.transform.localScale = new Vector3(enter * slotScale, enter * slotScale, enter * slotScale);
+		}
 
 	}
 
@@ -437,7 +440,7 @@ public class DragStunts : MonoBehaviour
 	public void UpdateRotator()
 	{
 		rotator.transform.LookAt(new Vector3(mainButton.transform.position.x,rotator.transform.position.y,mainButton.transform.position.z));
-		test = rotator.transform.localRotation.y;
+		test = rotator.transform.localRotation.eulerAngles.y;
 		rotator.transform.localRotation = Quaternion.Euler(270,test,0);
 	}
 

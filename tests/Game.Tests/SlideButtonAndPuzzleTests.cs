@@ -35,6 +35,8 @@ public class SlideButtonAndPuzzleTests : SceneTest
 		Assert.True(timer.enabled);
 		for (int x = 150; x <= 350; x += 100) Run("hold " + x + " 360 1");
 		Assert.Equal(1, drag.slotNr);
+		Vector3 toPiece = drag.mainButton.transform.position - drag.rotator.transform.position;
+		Assert.Equal(0, Vector3.Angle(new Vector3(toPiece.x, 0, toPiece.z), drag.rotator.transform.rotation * Vector3.down), 1);
 		Frames(250);
 		Assert.Equal(0, drag.slotNr);
 		Assert.False(drag.victory || drag.timerOn || timer.enabled);
