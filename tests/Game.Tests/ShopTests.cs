@@ -66,6 +66,21 @@ public class ShopTests : SceneTest
 		Assert.Equal(0, save.cartElementStates[66]);
 		Assert.Contains("<elementName67>", screen);
 		Assert.False(Find<ShopBuyingGui>("ShopGui").buyIson);
+		Run("key Escape down");
+		Frames(5);
+		Run("key Escape up");
+		Assert.Equal(2, Find<Shop>("ScriptContainer").gameState);
+	}
+
+	[Fact]
+	public void TouchingTheRocketButtonIgnitesTheRocket()
+	{
+		Frames(120);
+		Run("set ScriptContainer Shop gameStateRocket 0");
+		Frames(1);
+		Assert.Contains("Button [439,547 187x166] <rocketButton>", Run("screen"));
+		Run("touch 532 630");
+		Assert.False(Find<Shop>("ScriptContainer").rocketOn);
 	}
 
 	[Fact]

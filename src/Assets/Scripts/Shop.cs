@@ -244,7 +244,7 @@ public class Shop : MonoBehaviour
 		else
 			backOnoff.On = false;
 
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			if (gameState == 2)
 			{
@@ -784,10 +784,10 @@ public class Shop : MonoBehaviour
                 for (int i = 0; i < Input.touchCount; i++)
                 {
                     Vector2 touchPositionFlipped = new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y);
-                    Vector2 upperLeft = new Vector2(GetXButtonPos(0) + rocketVector.y * Screen.width * rocketButtonMaxOffset - hideRocketOffset * Screen.width * 0.2f, GetYButtonPos(0));
+                    Vector2 upperLeft = new Vector2(GetXButtonPos(20) + rocketVector.y * Screen.width * rocketButtonMaxOffset - hideRocketOffset * Screen.width * -0.2f, GetYButtonPos(20));
 
                     if (touchPositionFlipped.x > upperLeft.x && touchPositionFlipped.y > upperLeft.y &&
-                        touchPositionFlipped.x < upperLeft.x + GetXButtonSize(0) && touchPositionFlipped.y < upperLeft.y + GetXButtonSize(0))
+                        touchPositionFlipped.x < upperLeft.x + GetXButtonSize(20) && touchPositionFlipped.y < upperLeft.y + GetYButtonSize(20))
                     {
                         RocketIgnition();
                     }
