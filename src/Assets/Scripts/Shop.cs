@@ -2092,7 +2092,7 @@ public class Shop : MonoBehaviour
                         }
 						else
 						{
-							save.BlueAccess(4);
+							save.BlueAccess(8);
 						}
 						UpdateButtonStates();
                     }
