@@ -83,6 +83,15 @@ public class SlideButtonManager : MonoBehaviour {
 			for (int i = 0; i < slideButtons.Length; i++) {
 				slideButtons[i].SwapBatch();
 			}
+			for (int i = 0; i < batch.Length; i++) {
+				System.Collections.Generic.List<int> ints = new System.Collections.Generic.List<int>();
+				for (int j = 0; j < slideButtons.Length; j++) {
+					if (slideButtons[j].batch == i) {
+						ints.Add(j);
+					}
+				}
+				batchButtonList[i].numbers = ints.ToArray();
+			}
 		}
 		
 		for (int i1 = 0; i1 < batch.Length; i1++) {
@@ -108,8 +117,8 @@ public class SlideButtonManager : MonoBehaviour {
 						slideButtons[i].offset = Mathf.Clamp(SIN.GetSIN(batch[i1].leaveTimer, slideButtons[i].leaveCurve), 0f, 1f);
 					}
 				  }
-				}catch{
-					
+				}catch(System.Exception e){
+					Debug.LogError(e);
 				}
 					
 				if (batch[slideButtons[i].batch].involveOffset) {
@@ -151,8 +160,10 @@ public class SlideButtonManager : MonoBehaviour {
 	
 	void OnGUI () {
 		GUI.depth = 70;
-		startupDelta = Time.realtimeSinceStartup - lastStartupTime;
-		lastStartupTime = Time.realtimeSinceStartup;
+		if (Event.current.type == EventType.Repaint) {
+			startupDelta = Time.realtimeSinceStartup - lastStartupTime;
+			lastStartupTime = Time.realtimeSinceStartup;
+		}
 		debug = 0f;
 		UpdateMainButtonManager(true);
 	}
@@ -166,7 +177,7 @@ public class SlideButtonManager : MonoBehaviour {
 		for (int i = 0; i < batch.Length; i++) {
 			if (batch[i].leaveTimer < 0.6f || (batch[i].isOn && Time.realtimeSinceStartup>0.5f)) {
 				for (int j = 0; j < slideButtons.Length; j++) {
-					if (slideButtons[j].offset < 0.6f && !slideButtons[j].hidden) {
+					if (slideButtons[j].offset < 0.6f && !slideButtons[j].hidden && slideButtons[j].batch == i) {
 						
 						Vector2 mPos = new Vector2(touch.position.x, Screen.height - touch.position.y);
 						if (mPos.x > slideButtons[j].vPos.x && mPos.y > slideButtons[j].vPos.y && mPos.x < slideButtons[j].vPos.x - slideButtons[j].vScale.x && mPos.y < slideButtons[j].vPos.y - slideButtons[j].vScale.y && freezeTimer <= 0f && freezeTimerTimescale <= 0f && slideButtons[j].offset == 0f) {
@@ -186,7 +197,7 @@ public class SlideButtonManager : MonoBehaviour {
 			if (batch[i].leaveTimer < 0.6f || (batch[i].isOn && Time.realtimeSinceStartup>0.5f)) {
 
 					for (int j = 0; j < slideButtons.Length; j++) {
-						if (slideButtons[j].offset < 0.6f) {
+						if (slideButtons[j].offset < 0.6f && slideButtons[j].batch == i) {
 							debug++;
 							content.image = slideButtons[j].image;
 								if (slideButtons[j].blink && mig) {

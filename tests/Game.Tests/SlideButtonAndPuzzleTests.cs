@@ -8,6 +8,9 @@ public class SlideButtonAndPuzzleTests : SceneTest
 	{
 		var sbm = Find<SlideButtonManager>("ButtonManager");
 		Frames(120);
+		foreach (var b in sbm.slideButtons) b.alternateBatch = b.batch;
+		sbm.slideButtons[70].alternateBatch = 14; // a spare button swaps into the progress page's batch
+		sbm.goSwap = true;
 		Run("press Escape");
 		Frames(60);
 		Run("click 1024 468");
@@ -15,6 +18,7 @@ public class SlideButtonAndPuzzleTests : SceneTest
 		Assert.InRange(sbm.slideButtons[29].offset, 0.1f, 0.9f);
 		Frames(30);
 		Assert.Equal(0f, sbm.slideButtons[29].offset);
+		Assert.Equal(0f, sbm.slideButtons[70].offset);
 		Assert.Contains("RepeatButton [641,180 187x166] <achievementIcon8>", Run("screen"));
 		Run("click 650 270");
 		Frames(30);
