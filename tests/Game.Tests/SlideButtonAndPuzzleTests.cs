@@ -8,6 +8,9 @@ public class SlideButtonAndPuzzleTests : SceneTest
 	{
 		var sbm = Find<SlideButtonManager>("ButtonManager");
 		Frames(120);
+		foreach (var b in sbm.slideButtons) b.alternateBatch = b.batch;
+		sbm.slideButtons[70].alternateBatch = 14; // a spare button swaps into the progress page's batch
+		sbm.goSwap = true;
 		Run("press Escape");
 		Frames(60);
 		Run("click 1024 468");
@@ -15,6 +18,7 @@ public class SlideButtonAndPuzzleTests : SceneTest
 		Assert.InRange(sbm.slideButtons[29].offset, 0.1f, 0.9f);
 		Frames(30);
 		Assert.Equal(0f, sbm.slideButtons[29].offset);
+		Assert.Equal(0f, sbm.slideButtons[70].offset);
 		Assert.Contains("RepeatButton [641,180 187x166] <achievementIcon8>", Run("screen"));
 		Run("click 650 270");
 		Frames(30);
@@ -35,6 +39,8 @@ public class SlideButtonAndPuzzleTests : SceneTest
 		Assert.True(timer.enabled);
 		for (int x = 150; x <= 350; x += 100) Run("hold " + x + " 360 1");
 		Assert.Equal(1, drag.slotNr);
+		Vector3 toPiece = drag.mainButton.transform.position - drag.rotator.transform.position;
+		Assert.Equal(0, Vector3.Angle(new Vector3(toPiece.x, 0, toPiece.z), drag.rotator.transform.rotation * Vector3.down), 1);
 		Frames(250);
 		Assert.Equal(0, drag.slotNr);
 		Assert.False(drag.victory || drag.timerOn || timer.enabled);
