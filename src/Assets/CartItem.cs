@@ -155,7 +155,7 @@ public class CartItem
 			AddParam ("BonusToStaticFriction", cartElement.bonusToStaticFriction);
 		}
 		if (cartElement.bonusToBounce != 0) {
-			AddParam ("BonusToStaticFriction", cartElement.bonusToBounce);
+			AddParam ("BonusToBounce", cartElement.bonusToBounce);
 		}
 		if (cartElement.bonusToHopInMultiplier != 0) {
 			AddParam ("BonusToHopInMultiplier", cartElement.bonusToHopInMultiplier);
@@ -190,8 +190,8 @@ public class CartItem
 		if (cartElement.touchdownDragTimer != 0) {
 			AddParam ("TouchdownDragTimer", cartElement.touchdownDragTimer);
 		}
-		if (cartElement.angularTouchdownSlowdownSpeed != 0) {
-			AddParam ("AngularTouchdownSlowdownSpeed", cartElement.angularTouchdownSlowdownSpeed);
+		if (cartElement.angularTouchdownSlowdown != 0) {
+			AddParam ("AngularTouchdownSlowdown", cartElement.angularTouchdownSlowdown);
 		}
 		if (cartElement.angularTouchdownSlowdownSpeed != 0) {
 			AddParam ("AngularTouchdownSlowdownSpeed", cartElement.angularTouchdownSlowdownSpeed);
@@ -225,6 +225,9 @@ public class CartItem
 		}
 		if (cartElement.bootSwipeMax != 0) {
 			AddParam ("BootSwipeMax", cartElement.bootSwipeMax);
+		}
+		if (cartElement.bootSwipeBonus != 0) {
+			AddParam ("BootSwipeBonus", cartElement.bootSwipeBonus);
 		}
 		if (cartElement.wingTime != 0) {
 			AddParam ("WingTime", cartElement.wingTime);
@@ -265,8 +268,8 @@ public class CartItem
 		if (cartElement.wigforceMinMax.y != 0) {
 			AddParam ("WigforceMinMaxY", cartElement.wigforceMinMax.y);	
 		}
-		if (cartElement.wigforceMinMax.y != 0) {
-			AddParam ("rampStartChunk", cartElement.rampStartChunk);	
+		if (cartElement.rampStartChunk != 0) {
+			AddParam ("RampStartChunk", cartElement.rampStartChunk);	
 		}
 	}
 

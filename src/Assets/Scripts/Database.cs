@@ -102,8 +102,8 @@ public class CartElement
         expNeededToBecomeAvailable = (int)cartItem.GetParam("ExpNeededToBecomeAvailable");
         achievmentNumber = (int)cartItem.GetParam("AchievementNumber");
         maxAchievmentScore = (int)cartItem.GetParam("MaxAchievementScore");
-        HopInTime = (int)cartItem.GetParam("HopInTime");
-        JumpTime = (int)cartItem.GetParam("JumpTime");
+        HopInTime = cartItem.GetParam("HopInTime");
+        JumpTime = cartItem.GetParam("JumpTime");
         typeOfHopInCurve = (int)cartItem.GetParam("TypeOfHopInCurve");
         typeOfJumpCurve = (int)cartItem.GetParam("TypeOfJumpCurve");
         bonusToRunningDistance = cartItem.GetParam("BonusToRunningDistance");
@@ -176,7 +176,7 @@ public class CartElement
         soundNumberCart = (int)cartItem.GetParam("SoundNumberCart");
         soundNumberWheels = (int)cartItem.GetParam("SoundNumberWheels");
         upForce = cartItem.GetParam("UpForce");
-        wigforceMinMax = new Vector2(cartItem.GetParam("wigforceMinMaxX"), cartItem.GetParam("wigforceMinMaxY"));
+        wigforceMinMax = new Vector2(cartItem.GetParam("WigforceMinMaxX"), cartItem.GetParam("WigforceMinMaxY"));
         rampStartChunk = cartItem.GetParam("RampStartChunk");
     }
     public void test()
@@ -198,6 +198,7 @@ public class Database : MonoBehaviour
     [ContextMenu("Refresh Cart")]
    public void Refresh()
     {
+        cbeh = GameObject.Find("CartContainer").GetComponent<CartBehav>();
         cbeh.localSave.SendCartArrToDatabaseForProcessing();
     }
 
