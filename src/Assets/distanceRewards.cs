@@ -23,18 +23,18 @@ public class DistanceRewards : MonoBehaviour {
 	
 	void Update () {
 		record = cBeh.localSave.highScoreSlot.length;
-		if(stats.metersRight > (int)lengthReward[whatRewardAreWeAboutToClaim].x) {
+		if(whatRewardAreWeAboutToClaim < lengthReward.Length && stats.metersRight > (int)lengthReward[whatRewardAreWeAboutToClaim].x) {
 			Claim (whatRewardAreWeAboutToClaim);
 			
 			whatRewardAreWeAboutToClaim ++;
 		}
 		
-		distanceLeft = lengthReward[whatRewardAreWeAboutToClaim].x - stats.metersRight;
+		distanceLeft = lengthReward[System.Math.Min(whatRewardAreWeAboutToClaim, lengthReward.Length - 1)].x - stats.metersRight;
 		distanceLeft *= 10f;
 		distanceLeft = (int)distanceLeft;
 		distanceLeft /= 10f;
 		
-		string s = lengthReward[whatRewardAreWeAboutToClaim].x + " m GOAL";
+		string s = lengthReward[System.Math.Min(whatRewardAreWeAboutToClaim, lengthReward.Length - 1)].x + " m GOAL";
 		
 		secondWorldDistanceCounter.text = cBeh.jumpStage == 5 ? s : " ";
 	}

@@ -34,11 +34,14 @@ public class RunTests : SceneTest
 	[Fact]
 	public void GoodTimingLandsAndEarnsMoreThanLateTaps()
 	{
+		var rewards = Find<DistanceRewards>("DistanceRewards");
+		rewards.lengthReward = rewards.lengthReward[..3]; // both runs pass the last goal, 75 m
 		long good = SecondRun(95, 150);
 		Assert.Contains("EasyFontTextMesh Goodbye earned \"" + good + " $\"", Run("screen"));
 		Assert.Equal(good, Progress.highScoreSlot.score);
 		Assert.True(PlayerPrefs.HasKey("GlobalSave2"));
 		Assert.Equal(90, Cart.coins); // both runs: 25, 50 and 75 m doubled in the first (no best yet), at their rate in the second (not past the best)
+		Assert.DoesNotContain(Debug.Logs, l => l.StartsWith("[error]"));
 
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "cartgame-test-" + System.Guid.NewGuid() + ".json");
 		Host.Start();
