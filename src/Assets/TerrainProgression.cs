@@ -38,8 +38,8 @@ public class TerrainProgression : MonoBehaviour {
 		
 		for(int i=0;i<third.chunkC.Length;i++) {
 			third.swapChunkIndex[i] *= swapChunkIndexMultiplier;
-			for(int j=0;j<i;j++) {
-				third.swapChunkIndex[i] += first.swapChunkIndex[j];
+			if(i>0) {
+				third.swapChunkIndex[i] += third.swapChunkIndex[i-1];
 			}
 		}
 	}

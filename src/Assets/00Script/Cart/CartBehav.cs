@@ -2581,7 +2581,7 @@ if (goodbyeMenu.clicked)
 			linkCart.GetComponent<Rigidbody>().drag = 0.4f;
 			linkCart.GetComponent<Rigidbody>().angularDrag = 0;
 			linkCart.GetComponent<Rigidbody>().AddForce(new Vector3(0, 2 + cartSpeed * UnityEngine.Random.Range(2,4), 3 + cartSpeed* UnityEngine.Random.Range(-2,-4)));
-			linkCart.GetComponent<Rigidbody>().AddTorque(new Vector3(cartSpeed * (1 - 2 * UnityEngine.Random.Range(0,1)), 0, 0));
+			linkCart.GetComponent<Rigidbody>().AddTorque(new Vector3(cartSpeed * (1 - 2 * UnityEngine.Random.Range(0,2)), 0, 0));
 			linkCart.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
 			GetComponent<Rigidbody>().drag = 9999;
 			heroContainer.transform.rotation = Quaternion.identity;
@@ -3509,7 +3509,8 @@ public void EnterMenuCore()
         if (goodbyeMenu.on)
         {
 
-            goodbyeMenu.timer += Time.deltaTime;
+            if (Event.current.type == EventType.Repaint)
+                goodbyeMenu.timer += Time.deltaTime;
 			counterB.moneySigns.SetCounterTimes(goodbyeMenu.timer);
         }
 
@@ -3568,7 +3569,8 @@ public void EnterMenuCore()
 				{
 					CleanupAfterSessionIsOver();
 				}
-				goodbyeMenu.fadeOutTimer += Time.deltaTime;
+				if (Event.current.type == EventType.Repaint)
+					goodbyeMenu.fadeOutTimer += Time.deltaTime;
 			}
 		}
         

@@ -94,7 +94,7 @@ public class Swiping : MonoBehaviour {
 
             if (!cart.config.touchJoystick)
             {
-				if (Input.GetMouseButtonDown(0))
+				if (Input.GetMouseButton(0))
 				{
 					
 					inputOn = true;
@@ -120,7 +120,7 @@ public class Swiping : MonoBehaviour {
 			}
 			else
 			{
-				if (Input.GetMouseButtonDown(0))
+				if (Input.GetMouseButton(0))
 				{
 					mainTouch = Input.mousePosition;
 				}
@@ -245,8 +245,8 @@ public class Swiping : MonoBehaviour {
 				rotspec.rotlooped -= 1;
 			}
 			
-			rotspec.oldAngT = rotspec.oldAngT + 360 * rotspec.rotlooped;
-			rotspec.newAngT = rotspec.newAngT + 360 * rotspec.rotlooped;
+			rotspec.oldAngT = rotspec.oldAng + 360 * rotspec.rotlooped;
+			rotspec.newAngT = rotspec.newAng + 360 * rotspec.rotlooped;
 			
 			
 			rotspec.fullRot = rotspec.newAng + 360 * rotspec.rotlooped;
