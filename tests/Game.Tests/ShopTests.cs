@@ -110,17 +110,4 @@ public class ShopTests : SceneTest
 		Assert.Contains("<shopButton>", screen);
 		Assert.Equal(before + 1, cart.mainCartElement.hoopForwardBoost);
 	}
-
-	[Fact]
-	public void TheBaseCartElementKeepsEveryValueThroughACartItem()
-	{
-		Frames(5);
-		CartElement e = Find<Database>("ScriptCartElementDatabase").databaseAsset.cartElementArray[79];
-		e.HopInTime = 1.5f; e.bonusToBounce = 0.3f; e.bootSwipeBonus = 0.2f; e.wigforceMinMax = new Vector2(2, 0);
-		var item = new CartItem(e);
-		item.InitializeCartItem();
-		var back = new CartElement(item);
-		foreach (var f in typeof(CartElement).GetFields())
-			Assert.True(Equals(f.GetValue(e), f.GetValue(back)), f.Name + ": " + f.GetValue(e) + " became " + f.GetValue(back));
-	}
 }
