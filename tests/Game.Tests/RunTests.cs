@@ -101,6 +101,9 @@ public class RunTests : SceneTest
 		Assert.False(music.action);
 		Assert.True(Cart.eagleHasLanded);
 		Assert.Contains(Debug.Logs, l => l.Contains("AudioSource.Play: bounce"));
+		Cart.config.sfxVolume = -0.5f; // effects at half, master at full
+		sounds.UpdateConfigVolumes();
+		Assert.Equal(0.5f, sounds.realSfxVolume * sounds.realMasterVolume);
 	}
 
 	[Fact]

@@ -92,7 +92,8 @@ public class MusicEngine : MonoBehaviour
 		}
 		else
 		{
-			UpdateEngine(unit);
+			if(Event.current.type == EventType.Repaint)
+				UpdateEngine(unit);
 		}
 	}
 	
@@ -292,7 +293,7 @@ public class MusicEngine : MonoBehaviour
 		}
 		
 		airSource2.volume = sound * airVolume * (fadeToAirTimer/fadeToAirTime);
-		airSource.volume = sound * airVolume * (1-airSource2.volume);
+		airSource.volume = sound * airVolume * (1-(fadeToAirTimer/fadeToAirTime));
 		
 		if(fadeOutAirTimer>.5f && !action)
 		{

@@ -90,7 +90,7 @@ public class SoundManager : MonoBehaviour
 	public void UpdateConfigVolumes()
 	{
 		realMasterVolume = cBeh.config.masterVolume + 1;
-		realSfxVolume = cBeh.config.masterVolume + 1;
+		realSfxVolume = cBeh.config.sfxVolume + 1;
 		realMusicVolume = cBeh.config.musicVolume + 1;
 	}
 
