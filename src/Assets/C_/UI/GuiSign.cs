@@ -53,13 +53,13 @@ public class GuiSign : MonoBehaviour
 	{
 		if (!invis)
 		{
-			if (fade && timer3 < 1)
+			if (fade && timer3 < 1 && Event.current.type == EventType.Repaint)
 			{
 				timer3 = (timer3 + 1 * Time.deltaTime);
 				timer3mutated = timer3 * timer3 * timer3 * thisInitial.width;
 			}
 
-			if (fadeIn && timer3 < 1)
+			if (fadeIn && timer3 < 1 && Event.current.type == EventType.Repaint)
 			{
 				timer3 = (timer3 + 1 * Time.deltaTime);
 				timer3mutated = -(timer3 * timer3 * timer3 * thisInitial.width - thisInitial.width);
@@ -67,7 +67,7 @@ public class GuiSign : MonoBehaviour
 
 			if (!fadeIn && !fade)
 			{
-				if (wobble)
+				if (wobble && Event.current.type == EventType.Repaint)
 				{
 					timer2 += (4) * Time.deltaTime;
 					timer = (20 * Mathf.Sin(timer2));

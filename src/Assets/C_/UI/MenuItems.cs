@@ -184,11 +184,17 @@ public class MenuItems : MonoBehaviour
 	{
 		GUI.depth = 70;
 
-		redSignManager.timer -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint)
+		{
+			redSignManager.timer -= Time.deltaTime;
+		}
 		redSignManager.timerMutated = redSignManager.timer / redSignManager.curveTime;
 		redSignManager.timerMutated = 1 - redSignManager.timerMutated; //0 to 1;
 
-		s2.timer -= Time.deltaTime;
+		if (Event.current.type == EventType.Repaint)
+		{
+			s2.timer -= Time.deltaTime;
+		}
 		s2.timerMutated = s2.timer / s2.curveTime;
 		s2.timerMutated = 1 - s2.timerMutated; //0 to 1;
 
