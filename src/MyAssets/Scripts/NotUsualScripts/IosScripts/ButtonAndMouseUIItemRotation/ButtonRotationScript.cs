@@ -1,6 +1,7 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 
-public class ButtonRotationScript : MonoBehaviour
+public class ButtonRotationScript : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
 	public bool mouseDown;
 	public float timeMouseDown;
@@ -12,11 +13,11 @@ public class ButtonRotationScript : MonoBehaviour
 			timeMouseDown += Time.deltaTime;
 		}
 	}
-	void OnPointerDown()
+	public void OnPointerDown(PointerEventData eventData)
 	{
 		mouseDown = true;
 	}
-	void OnPointerUp()
+	public void OnPointerUp(PointerEventData eventData)
 	{
 		mouseDown = false;
 		timeMouseDown = 0.0f;
