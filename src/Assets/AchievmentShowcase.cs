@@ -62,6 +62,9 @@ public class AchievmentShowcase : MonoBehaviour {
 					numberDifference.text = numberDifference.text + "  " + loc.loc[achQueneNr+75].a;
 				}
 			}
+			if(cb.localSave.achievements[achQueneNr].score >= cb.localSave.achievements[achQueneNr].maxScore) {
+				takenCareOf[achQueneNr] = true;
+			}
 			achQueneNr ++;
 		}
 		

@@ -44,7 +44,7 @@ public class EasyFontSlideManage : MonoBehaviour {
 
             for (int i = 0; i < fontObjs.Length; i++)
             {
-                fontObjs[i].CalculateOffsetTime(fontObjs.Length-i, timeOfEachElement, timeSpaceBetweenElements, onOffCounter.timer, onOffCounter.matured);
+                fontObjs[i].CalculateOffsetTime(fontObjs.Length-1-i, timeOfEachElement, timeSpaceBetweenElements, onOffCounter.timer, onOffCounter.matured);
             }
         }
         for (int i = 0; i < fontObjs.Length; i++)

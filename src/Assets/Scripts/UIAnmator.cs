@@ -75,10 +75,10 @@ public class UIAnimator : MonoBehaviour
                         this.transform.position = new Vector3(this.transform.position.x, (startPosition.y + Screen.height * entry.animValue), this.transform.position.z);
                         break;
                     case AnimationDirection.right:
-                        this.transform.position = new Vector3(startPosition.x - (Screen.width * entry.animValue), this.transform.position.y, this.transform.position.z);
+                        this.transform.position = new Vector3(startPosition.x + (Screen.width * entry.animValue), this.transform.position.y, this.transform.position.z);
                         break;
                     case AnimationDirection.left:
-                        this.transform.position = new Vector3(startPosition.x + (Screen.width * entry.animValue), this.transform.position.y, this.transform.position.z);
+                        this.transform.position = new Vector3(startPosition.x - (Screen.width * entry.animValue), this.transform.position.y, this.transform.position.z);
                         break;
                     case AnimationDirection.down:
                         this.transform.position = new Vector3(this.transform.position.x, (startPosition.y - Screen.height * entry.animValue), this.transform.position.z);

@@ -39,7 +39,7 @@ public class UIBatchEntry {
             Hide();
         };
 
-        if (oldEnabled == false &&
+        if ((oldEnabled == false || oldIsAllowedToShow == false) &&
             enabled == true && isAllowedToShow)
         {
             Show();
