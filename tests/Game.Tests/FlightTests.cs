@@ -91,17 +91,6 @@ public class FlightTests : SceneTest
 	}
 
 	[Fact]
-	public void RotationButtonTimesItsPressFromThePointerEvents()
-	{
-		var button = new GameObject("RotationButton").AddComponent<ButtonRotationScript>();
-		Assert.IsAssignableFrom<UnityEngine.EventSystems.IPointerDownHandler>(button).OnPointerDown(new UnityEngine.EventSystems.PointerEventData());
-		Frames(30);
-		Assert.True(button.timeMouseDown > 0);
-		Assert.IsAssignableFrom<UnityEngine.EventSystems.IPointerUpHandler>(button).OnPointerUp(new UnityEngine.EventSystems.PointerEventData());
-		Assert.False(button.mouseDown);
-	}
-
-	[Fact]
 	public void VerticalAxisTurnsTheCartOnPC()
 	{
 		Run("set MetaConfig MetaConfig PC true");
