@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static void LoadScene(string name, Action build)
 		{
 			scenes[name] = build;
-			foreach (var b in behaviours.ToArray()) if (b.awoken && !b.destroyed) Call(b, "OnDestroy");
+			foreach (var b in behaviours.ToArray()) Destroying(b);
 			foreach (var go in objects) { go.destroyed = true; foreach (var c in go.components) c.destroyed = true; }
 			objects.Clear(); behaviours.Clear();
 			Time.timeSinceLevelLoad = 0f;
@@ -66,13 +66,19 @@ namespace UnityEngine
 			if (b.enabled) Call(b, "OnEnable");
 		}
 
-		internal static void Destroy(Object obj)
+		// A behaviour that has awoken hears OnDestroy once, before it is gone.
+		static void Destroying(Object obj)
 		{
 			if (obj is MonoBehaviour b && b.awoken && !b.destroyed) Call(b, "OnDestroy");
+		}
+
+		internal static void Destroy(Object obj)
+		{
+			Destroying(obj);
 			obj.destroyed = true;
 			if (obj is GameObject go)
 			{
-				foreach (var c in go.components) { if (c is MonoBehaviour m && m.awoken && !m.destroyed) Call(m, "OnDestroy"); c.destroyed = true; }
+				foreach (var c in go.components) { Destroying(c); c.destroyed = true; }
 				foreach (var child in go.transform.children.ToArray()) Destroy(child.gameObject);
 				if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 				objects.Remove(go);
