@@ -29,12 +29,13 @@ public class DistanceRewards : MonoBehaviour {
 			whatRewardAreWeAboutToClaim ++;
 		}
 		
-		distanceLeft = lengthReward[System.Math.Min(whatRewardAreWeAboutToClaim, lengthReward.Length - 1)].x - stats.metersRight;
+		int goal = System.Math.Min(whatRewardAreWeAboutToClaim, lengthReward.Length - 1);
+		distanceLeft = lengthReward[goal].x - stats.metersRight;
 		distanceLeft *= 10f;
 		distanceLeft = (int)distanceLeft;
 		distanceLeft /= 10f;
 		
-		string s = lengthReward[System.Math.Min(whatRewardAreWeAboutToClaim, lengthReward.Length - 1)].x + " m GOAL";
+		string s = lengthReward[goal].x + " m GOAL";
 		
 		secondWorldDistanceCounter.text = cBeh.jumpStage == 5 ? s : " ";
 	}
