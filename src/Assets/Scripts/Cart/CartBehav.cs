@@ -426,8 +426,6 @@ public class CartBehav : MonoBehaviour {
 	public void ResetLevel()
 	{
 		GetComponent<Rigidbody>().ResetInertiaTensor();
-		GetComponent<Rigidbody>().ResetInertiaTensor();
-		GetComponent<Rigidbody>().ResetInertiaTensor();
 
 		SoftReset();
 		jumpOutPressed = false;
@@ -453,7 +451,7 @@ public class CartBehav : MonoBehaviour {
 		hitGround = false;
 		hitGround2 = false;
 		if (jumpingBar.GetComponent<Renderer>() != null)
-			jumpingBar.GetComponent<Renderer>().sharedMaterials[1].SetTextureOffset("_MainTex", new Vector2(0.45f, 0));
+			jumpingBar.GetComponent<Renderer>().sharedMaterials[1].SetTextureOffset("_MainTex", new Vector2(jumpingbarMax, 0));
 
 		jumpingBar.GetComponent<Renderer>().enabled = false;
 		isJumpinBarOn = false;
@@ -476,8 +474,7 @@ public class CartBehav : MonoBehaviour {
         isMovingTimer = -1f;
         MoveForthAndBackTick();
 		GameObject.Find("ScriptContainer").SendMessage("RocketOff");
-		bool turnVisOn = false;
-		GameObject.Find("ScriptContainer").SendMessage("GameStateRocketVis", turnVisOn);
+		GameObject.Find("ScriptContainer").SendMessage("GameStateRocketVis", false);
 		jumpInPressed = false;
         goodbyeMenu.on = false;
 
@@ -548,7 +545,6 @@ public class CartBehav : MonoBehaviour {
         linkCart.transform.parent = rotatorro.transform;
 
         linkCart.transform.position = transform.position;
-         linkCart.transform.position = transform.position;
           linkCart.transform.rotation = Quaternion.identity;
         linkCart.transform.rotation = transform.rotation;
 
@@ -730,15 +726,15 @@ linkOffset =transform.position -linkCart.transform.position;
 		st.SUM();
 
 
-		Vector4Long arr = moneyPolicy.Tick(counterB.metersRight,counterB.metersUp,(int)st.points,flipsAmount,hops,alive, localSave.money,0,coins, multipliers.minimumAmountEarned);
+		Vector4Long moneyResult = moneyPolicy.Tick(counterB.metersRight,counterB.metersUp,(int)st.points,flipsAmount,hops,alive, localSave.money,0,coins, multipliers.minimumAmountEarned);
 
 
 		counterB.moneySigns.displayedScores[0] = st.points;
 		stuntAmount = 0;
 		counterB.moneySigns.displayedScores[1] = flipsAmount;
 		flipsAmount = 0;
-		counterB.moneySigns.displayedScores[2] = arr.x;
-		counterB.moneySigns.displayedScores[3] = arr.y;
+		counterB.moneySigns.displayedScores[2] = moneyResult.x;
+		counterB.moneySigns.displayedScores[3] = moneyResult.y;
 if (alive)
         localSave.achievements[38].score++;
 
@@ -746,8 +742,8 @@ if (alive)
 		
 		localSave.achievements[3].score++;
 
-        counterB.moneySigns.displayedScores[4] = arr.w;
-		counterB.moneySigns.displayedScores[5] = arr.z;
+        counterB.moneySigns.displayedScores[4] = moneyResult.w;
+		counterB.moneySigns.displayedScores[5] = moneyResult.z;
 		counterB.moneySigns.displayedScores[6] = hops;
 		counterB.moneySigns.displayedScores[7] = counterB.metersRight;
 		counterB.moneySigns.displayedScores[8] = counterB.metersUp;
@@ -764,7 +760,7 @@ if (alive)
 
 
 
-        localSave.money = (int)arr.y;
+        localSave.money = (int)moneyResult.y;
       
 
 		if (alive)
@@ -805,7 +801,7 @@ if (alive)
 						if (fueltankNitroOn && !eagleHasLanded && !hasCrashed && jumpStage == 5)
 						{
 				
-				localSave.achievements[i + 27].score -= mainCartElement.bonusToRocketAcceleration/1000 * multipliers.boosterFuelUsageRatioDivider  * Time.deltaTime * boosterRatio.fuelPenalty;;
+				localSave.achievements[i + 27].score -= mainCartElement.bonusToRocketAcceleration/1000 * multipliers.boosterFuelUsageRatioDivider  * Time.deltaTime * boosterRatio.fuelPenalty;
 							localSave.achievements[9].score += Time.deltaTime / 60;
 							localSave.achievements[i + 27].maxScore += Time.deltaTime / data.databaseAsset.cartElementArray[i + 40].tankFuel * 6;
 							nitro = mainCartElement.bonusToRocketAcceleration*multipliers.rocketThrustMultiplier;
@@ -908,7 +904,6 @@ if (alive)
         {
             thc.DisplayTutorial(2, true, true);
         }
-		float n = JumpInMutator(dom.distance1, 1f);
 		if (tutorialTimers[1] > 0.4f && !gameMenu.menuButtonExitMode)
 		{
 			thc.DisplayTutorial(19, true, false);
@@ -986,8 +981,6 @@ if (alive)
                 NCrash.WheelsReset();
                 menuItems.SignTick(19);
                 st.oldtime += 1.3f;
-                float n = (int)(NCrash.wheelRideTimer * 10f) / 10f;
-                string str = n + " " + loc.loc[55];
                 NCrash.wheelRideEvent = false;
                 localSave.achievements[7].score++;
             }
@@ -1424,10 +1417,10 @@ if (alive)
 
 		if (swipeEnabled && !metaConfig.PC)
 		{
-            float anotherFloat = Mathf.Clamp(swipeForce / mainCartElement.bootSwipeMax, 0f, 1f);
-            float num = (-anotherFloat + 1f) * 0.45f;
-			jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(num,0));
-			precentSpaceMashing.z = anotherFloat;
+            float swipeFill = Mathf.Clamp(swipeForce / mainCartElement.bootSwipeMax, 0f, 1f);
+            float barOffset = (-swipeFill + 1f) * jumpingbarMax;
+			jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(barOffset,0));
+			precentSpaceMashing.z = swipeFill;
          
 
 			
@@ -1483,7 +1476,7 @@ if (alive)
 
 
         oldYpos.x = oldYpos.y - transform.position.y;
-        oldYpos.y = transform.position.y; ;
+        oldYpos.y = transform.position.y;
         oldYpos.z += mainCartElement.frictionTreshold * Time.deltaTime * oldYpos.x;
 
         if (oldYpos.z > 0)
@@ -1492,12 +1485,12 @@ if (alive)
         if (oldYpos.z < 0)
             oldYpos.z = 0;
 
-        float xo = 0.51f - (oldYpos.z / 10) - UnityEngine.Random.Range(0, 100) / 1000f * oldYpos.z;
-        if (xo < 0) xo = 0;
+        float fireOffsetY = 0.51f - (oldYpos.z / 10) - UnityEngine.Random.Range(0, 100) / 1000f * oldYpos.z;
+        if (fireOffsetY < 0) fireOffsetY = 0;
 
-        frictionFireObject.GetComponent<Renderer>().materials[0].SetTextureOffset("_MainTex", new Vector2(0, xo));
+        frictionFireObject.GetComponent<Renderer>().materials[0].SetTextureOffset("_MainTex", new Vector2(0, fireOffsetY));
 
-        if (xo > 0.4f)
+        if (fireOffsetY > 0.4f)
         {
             frictionFireObject.GetComponent<Renderer>().enabled = false;
         }
@@ -1676,7 +1669,6 @@ if (goodbyeMenu.clicked)
 			if (jumpStage == 6)
 				if (!goodbyeMenu.on)
 					if (eagleHasLanded)
-					if (eagleHasLanded)
 		{
 			scripter.SendMessage("MoveCounters", 3);
 			goodbyeMenu.on = true;
@@ -1719,8 +1711,8 @@ if (goodbyeMenu.clicked)
 			if(metaConfig.PC)
 
 			{
-				float someValue = Input.GetAxis("Vertical") * mainCartElement.bonusToTurningSpeedGlobal * Time.deltaTime * multipliers.cartAngleTorqueMultiplier * rocketThrustAngleDragPenalty;
-				GetComponent<Rigidbody>().AddTorque(new Vector3(someValue, 0, 0));
+				float keyboardTorque = Input.GetAxis("Vertical") * mainCartElement.bonusToTurningSpeedGlobal * Time.deltaTime * multipliers.cartAngleTorqueMultiplier * rocketThrustAngleDragPenalty;
+				GetComponent<Rigidbody>().AddTorque(new Vector3(keyboardTorque, 0, 0));
 			}
             
 
@@ -1900,9 +1892,9 @@ if (goodbyeMenu.clicked)
 
     }
 
-	public void SetTrigonWalking(float thh)
+	public void SetTrigonWalking(float value)
 	{
-		trigonWalking = thh;
+		trigonWalking = value;
 	}
 
 	public void ResetJumstageToZero()
@@ -1912,34 +1904,32 @@ if (goodbyeMenu.clicked)
 
 	public float getForBar()
 	{
-        float _num2 = this.JumpInMutator(this.dom.distance1, 1f);
+        float fill = this.JumpInMutator(this.dom.distance1, 1f);
         if (this.jumpStage == 2)
         {
-            this.precentSpaceMashing.x = _num2;
+            this.precentSpaceMashing.x = fill;
         }
         else
         {
-            _num2 = this.precentSpaceMashing.x;
+            fill = this.precentSpaceMashing.x;
         }
-		float num = (-_num2 + 1f) * 0.45f;
-		return num;
+		return (-fill + 1f) * jumpingbarMax;
 	}
 
 	public float getForBar2()
 	{
-        float _num2 = this.JumpInMutator(this.dom.distance2, 1f);
+        float fill = this.JumpInMutator(this.dom.distance2, 1f);
         if (this.jumpStage == 4 && !this.jumpOutPressed)
         {
-            this.jumpOutAmount2 = _num2;
-            this.precentSpaceMashing.y = _num2;
+            this.jumpOutAmount2 = fill;
+            this.precentSpaceMashing.y = fill;
         }
         else
         {
-            _num2 = this.precentSpaceMashing.y;
-            _num2 = this.jumpOutAmount2;
+            fill = this.precentSpaceMashing.y;
+            fill = this.jumpOutAmount2;
         }
-		float num = (-_num2 + 1f) * 0.45f;
-		return num;
+		return (-fill + 1f) * jumpingbarMax;
 	}
 
 	public void TakeCareOfJumpIn()
@@ -1950,10 +1940,10 @@ if (goodbyeMenu.clicked)
 
       
 
-        float forbare = getForBar();
+        float barOffset = getForBar();
 
-		DebugForbar = forbare;
-		jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(forbare, 0));
+		DebugForbar = barOffset;
+		jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(barOffset, 0));
 
 
 
@@ -1962,9 +1952,9 @@ if (goodbyeMenu.clicked)
 	public void TakeCareOfJumpOut()
 	{
 		GetJumpOutBonus();
-		float n = getForBar2();
-		DebugForbar = n;
-		jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(n, 0));
+		float barOffset = getForBar2();
+		DebugForbar = barOffset;
+		jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(barOffset, 0));
 
 	}
 
@@ -2114,20 +2104,20 @@ if (goodbyeMenu.clicked)
 		{
 			if (tap && jumpStage == 2)
 			{
-				float forb = getForBar();
+				float barOffset = getForBar();
 				jumpStage = 3;
                 animCounter = 9;
 				GetJumpInBonus();
-				walkingBooster = new Vector3(0, 0, -forb*mainCartElement.bonusToRunningSpeedIn);
+				walkingBooster = new Vector3(0, 0, -barOffset*mainCartElement.bonusToRunningSpeedIn);
 				TakeCareOfJumpIn();
 				
 				
-				if (forb < 0.3)
-					jumpingBarContainer.GetComponent<Animation>().Play(("hit srong"));
-				else if (forb < 2.3)
-					jumpingBarContainer.GetComponent<Animation>().Play(("hit medium"));
+				if (barOffset < 0.3)
+					jumpingBarContainer.GetComponent<Animation>().Play("hit srong");
+				else if (barOffset < 2.3)
+					jumpingBarContainer.GetComponent<Animation>().Play("hit medium");
 				else
-					jumpingBarContainer.GetComponent<Animation>().Play(("hit weak"));
+					jumpingBarContainer.GetComponent<Animation>().Play("hit weak");
 				isJumpinBarOn = false;
 				jumpingOutTimerToFadeOutBar = 0.7f;
 				jumpinFailed = true;
@@ -2147,10 +2137,10 @@ if (goodbyeMenu.clicked)
 			if (tap && jumpStage == 4 && !jumpOutBonusGot && !jumpOutPressed)
 			{
 				GetJumpOutBonus();
-				float forbare = getForBar2();
-				DebugForbar = forbare;
+				float barOffset = getForBar2();
+				DebugForbar = barOffset;
 				isJumpinBarOn = false;
-				jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(forbare, 0));
+				jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(barOffset, 0));
 				TakeCareOfJumpOut();
 
 				jumpingOutTimerToFadeOutBar = 0.7f;
@@ -2262,10 +2252,10 @@ if (goodbyeMenu.clicked)
             if(mainCartElement.upForce == 0 )
                 fractionOfMagnitude = 0;
 
-            float AreoFactor1 = Mathf.Clamp01((-8 + debugMagnitude)/ multipliers.areoWorkingSpeedTreshold) ;
+            float stuntSpeedFraction = Mathf.Clamp01((-8 + debugMagnitude)/ multipliers.areoWorkingSpeedTreshold) ;
             AreoFactor = fractionOfMagnitude * Mathf.Clamp01(stratophereStrength);
             AreoFactor *= 1 - Mathf.Abs(aerodynamic);
-            AreoFactorStunt = AreoFactor1 * Mathf.Clamp01(stratophereStrength) *((1 - Mathf.Abs(aerodynamic)) * Mathf.Clamp01(stuntAreodynamicInput) + Mathf.Abs(aerodynamic) * Mathf.Clamp01(stuntAreodynamicInputSide));
+            AreoFactorStunt = stuntSpeedFraction * Mathf.Clamp01(stratophereStrength) *((1 - Mathf.Abs(aerodynamic)) * Mathf.Clamp01(stuntAreodynamicInput) + Mathf.Abs(aerodynamic) * Mathf.Clamp01(stuntAreodynamicInputSide));
 
             AreoFactor = Mathf.Sqrt(AreoFactor);
             AreoFactorStunt = Mathf.Sqrt(AreoFactorStunt);
@@ -2283,9 +2273,9 @@ if (goodbyeMenu.clicked)
             upForce = AreoFactorStunt * multipliers.areoStunt * (stuntAreodynamicInput +stuntAreodynamicInputSide);
             upForce += AreoFactor * multipliers.wingAreodynamicMultiplier * upForceMultiplier * mainCartElement.upForce + Mathf.Clamp(-ineria0.y, 0, 100000);
 
-			float forc = oldYpos.z * mainCartElement.frictionForce;
-			Vector3 baller1 = new Vector3(0, forc + upForce, 0);
-			vectorForFixedUpdate += baller1;
+			float frictionLift = oldYpos.z * mainCartElement.frictionForce;
+			Vector3 liftForce = new Vector3(0, frictionLift + upForce, 0);
+			vectorForFixedUpdate += liftForce;
 
 			if (eagleHasLanded)
 			{
@@ -2309,17 +2299,17 @@ if (goodbyeMenu.clicked)
 		if (rocketTimer > 0)
         {
 
-			Vector3 woter1 = new Vector3(0, 0, -mainCartElement.bonusToRocketAcceleration * multipliers.rocketThrustMultiplier);
-			woter1 = transform.rotation * woter1;
-			vectorForFixedUpdate += woter1;
+			Vector3 rocketThrust = new Vector3(0, 0, -mainCartElement.bonusToRocketAcceleration * multipliers.rocketThrustMultiplier);
+			rocketThrust = transform.rotation * rocketThrust;
+			vectorForFixedUpdate += rocketThrust;
 		}
 
         if (nitro > 0)
         {
-			Vector3 woter1 = new Vector3(0, 0, -nitro);
+			Vector3 nitroThrust = new Vector3(0, 0, -nitro);
 
-			woter1 = transform.rotation * woter1;
-			vectorForFixedUpdate += woter1;
+			nitroThrust = transform.rotation * nitroThrust;
+			vectorForFixedUpdate += nitroThrust;
         }
 
 		if (wingPowerOn)
@@ -2329,9 +2319,9 @@ if (goodbyeMenu.clicked)
 			
 				if (wingTimer > mainCartElement.wingTime - 0.8f)
 				{
-					Vector3 woter1 = new Vector3(0, 0, -mainCartElement.hoopForwardBoost * multipliers.wingPowerFwd);
-					woter1 = transform.rotation * woter1;
-					vectorForFixedUpdate += woter1;
+					Vector3 wingForwardBoost = new Vector3(0, 0, -mainCartElement.hoopForwardBoost * multipliers.wingPowerFwd);
+					wingForwardBoost = transform.rotation * wingForwardBoost;
+					vectorForFixedUpdate += wingForwardBoost;
 				}
 			
 
@@ -2429,7 +2419,7 @@ if (goodbyeMenu.clicked)
         if (other.name.Contains("Marker-JumpOutEnabled") && jumpStage < 4)
         {
 			sbm.batch[26].isOn = true;
-			jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(0.45f, 0));
+			jumpingBar.GetComponent<Renderer>().materials[1].SetTextureOffset("_MainTex", new Vector2(jumpingbarMax, 0));
             GameObject.Find("ScriptContainer").SendMessage("ActivateJumpOutMeter");
             jumpStage = 4;
 			isJumpinBarOn = true;
@@ -2481,8 +2471,8 @@ if (goodbyeMenu.clicked)
 
             if (precentSpaceMashing.x + precentSpaceMashing.y + precentSpaceMashing.z > mainCartElement.criticalTheshold)
             {
-                Vector3 Ideterectia = GetComponent<Rigidbody>().velocity * mainCartElement.criticalBonus * multipliers.criticalMultiplier;
-                GetComponent<Rigidbody>().AddForce(Ideterectia * 2);
+                Vector3 criticalBoost = GetComponent<Rigidbody>().velocity * mainCartElement.criticalBonus * multipliers.criticalMultiplier;
+                GetComponent<Rigidbody>().AddForce(criticalBoost * 2);
                 menuItems.SignTick(16);
                 localSave.achievements[10].score++;
                 precentSpaceMashing = new Vector3(0f, 0f, 0f);
@@ -2492,7 +2482,6 @@ if (goodbyeMenu.clicked)
 			freezeJumpTapBool = false;
 			sbm.batch[2].isOn = true;
 			touchDown.touchTimer = 0.61f;
-			sbm.batch[2].isOn = true;
 
 
 
@@ -2588,7 +2577,6 @@ if (goodbyeMenu.clicked)
 			hero.SmashFinal();
 
 			RaycastHit hit;
-			hit = new RaycastHit();
 
 			Ray ray = new Ray(transform.position, Vector3.down);
 			if (Physics.Raycast(ray, out hit, 1000, layerMaskCartIgnore.value))
@@ -2866,7 +2854,6 @@ if (goodbyeMenu.clicked)
             angleFunc = angleDifference * floatFunc;
         }
 
-        Vector3 b = cameraDesiredRotation.eulerAngles;
 
 
         dummyCamera.transform.position = cameraDesiredLocation - posFunc;
@@ -3059,8 +3046,7 @@ if (goodbyeMenu.clicked)
 
 		
 		
-		float baa = (fullDistanceToStopMoving * distanceToStopMovingPrecent);
-		distanceToStopMoving = targetToStopMoving + baa;
+		distanceToStopMoving = targetToStopMoving + fullDistanceToStopMoving * distanceToStopMovingPrecent;
 
 		
 		
@@ -3084,50 +3070,49 @@ if (goodbyeMenu.clicked)
 		}
         }
 
-    public void SetTrigon(float trigonn)
+    public void SetTrigon(float value)
     {
-        trigon = trigonn;
+        trigon = value;
     }
 
-	public float JumpInMutator(float time, float totalTime)
+	public float JumpInMutator(float time, float duration)
 	{
-		int modelID = 0;
-		AnimationCurve BEND = new AnimationCurve();
+		AnimationCurve jumpCurve = new AnimationCurve();
 		if (rampWeAreOn == 1)
-			BEND = JC.A;
+			jumpCurve = JC.A;
 		if (rampWeAreOn == 2)
-			BEND = JC.A;
+			jumpCurve = JC.A;
 		if (rampWeAreOn == 3)
-			BEND = JC.B;
+			jumpCurve = JC.B;
 		if (rampWeAreOn == 4)
-			BEND = JC.B;
+			jumpCurve = JC.B;
 		if (rampWeAreOn == 5)
-			BEND = JC.C;
+			jumpCurve = JC.C;
 		if (rampWeAreOn == 6)
-			BEND = JC.C;
+			jumpCurve = JC.C;
 		if (rampWeAreOn == 7)
-			BEND = JC.D;
+			jumpCurve = JC.D;
 		if (rampWeAreOn == 8)
-			BEND = JC.D;
+			jumpCurve = JC.D;
 		if (rampWeAreOn == 9)
-			BEND = JC.E;
+			jumpCurve = JC.E;
 		if (rampWeAreOn == 10)
-			BEND = JC.E;
+			jumpCurve = JC.E;
 		if (rampWeAreOn == 11)
-			BEND = JC.F;
+			jumpCurve = JC.F;
 		if (rampWeAreOn == 12)
-			BEND = JC.F;
+			jumpCurve = JC.F;
 		
 
 
-		float inter = time / totalTime;
+		float progress = time / duration;
 		
-		float iter2 = BEND.Evaluate(inter);
+		float curveValue = jumpCurve.Evaluate(progress);
 		
-		iter2 = Mathf.Clamp(iter2, 0, 1);
+		curveValue = Mathf.Clamp(curveValue, 0, 1);
 		
 		
-		return iter2;
+		return curveValue;
 	}
 
 
@@ -3216,7 +3201,7 @@ if (goodbyeMenu.clicked)
         }
     }
 
-    public void InfluenceShadersInObject(GameObject obj, float someValue)
+    public void InfluenceShadersInObject(GameObject obj, float blendAmount)
     {
         Renderer[] renderers = obj.GetComponentsInChildren<Renderer>();
         foreach (Renderer renderer in renderers)
@@ -3227,10 +3212,10 @@ if (goodbyeMenu.clicked)
                 {
                     try
                     {
-                        float smart = Mathf.Clamp(someValue, 0, 1);
-                        material.SetFloat("_Blend", smart);
-                        float dumb = 0.5f * (1 - smart);
-                        material.SetColor("_TintColor", new Color(dumb, dumb, dumb, dumb));
+                        float blend = Mathf.Clamp(blendAmount, 0, 1);
+                        material.SetFloat("_Blend", blend);
+                        float tint = 0.5f * (1 - blend);
+                        material.SetColor("_TintColor", new Color(tint, tint, tint, tint));
                     }
                     catch { }
                 }
@@ -3239,11 +3224,11 @@ if (goodbyeMenu.clicked)
     }
     #endregion
 
-    public void menuVisTrue(bool boolie)
+    public void menuVisTrue(bool visible)
     {
 
-        gameMenu.menuButtonVisible = boolie;
-        if (boolie)
+        gameMenu.menuButtonVisible = visible;
+        if (visible)
         {
 			GameObject.Find("SignMain").SendMessage("SetMenuButton",1);
 		}
@@ -3407,7 +3392,6 @@ public void EnterMenuCore()
 
 			int buttonX = (int)(gameMenu.buttonSize.x * Screen.width * sizeMult);
 			int buttonY = (int)(gameMenu.buttonSize.y * Screen.height * sizeMult);
-			int offsetX = (int)(Screen.width * gameMenu.centreOffset);
 
 
 			int buttonXHalf = (int)(gameMenu.buttonSize.x * Screen.width * sizeMult/2);
@@ -3418,14 +3402,14 @@ public void EnterMenuCore()
 
 
 
-			int sx = (int)(gameMenu.scrollValue * Screen.height);
+			int scrollOffsetY = (int)(gameMenu.scrollValue * Screen.height);
 
 			
 
 
-			float Z2 = Mathf.Clamp(gameMenu.colorizeTimer, 0f, 1f);
+			float menuBlend = Mathf.Clamp(gameMenu.colorizeTimer, 0f, 1f);
 			
-			int finalOffsetX = (int)(Screen.width * Mathf.Lerp(gameMenu.centreOffsetArr[0].x + (0.20f - gameMenu.centreOffsetArr[0].x * (sizeMult/2)), gameMenu.centreOffsetArr[0].y + (0.2f - gameMenu.centreOffsetArr[0].y * (sizeMult/2)),(Z2 * 1 - gameMenu.arbitralMenuSin)));
+			int finalOffsetX = (int)(Screen.width * Mathf.Lerp(gameMenu.centreOffsetArr[0].x + (0.20f - gameMenu.centreOffsetArr[0].x * (sizeMult/2)), gameMenu.centreOffsetArr[0].y + (0.2f - gameMenu.centreOffsetArr[0].y * (sizeMult/2)),(menuBlend - gameMenu.arbitralMenuSin)));
 
 			if (buttonY < 30)
 			{
@@ -3458,14 +3442,14 @@ public void EnterMenuCore()
 				gameMenu.buttonGui.font = gameMenu.fontArr[0];
 				gameMenu.buttonGuiMain.font = gameMenu.fontArr[0];
 			}
-			gameMenu.guiSignParent.transform.position = new Vector3(gameMenu.guiSignParent.transform.position.x, Z2, gameMenu.guiSignParent.transform.position.z);
-			gameMenu.microMoves.lerpMenuCamVal = Z2 * 1000;
-			gameMenu.shopComponent.hideRocketOffset = Z2;
-			gameMenu.farbe.transform.localPosition = Vector3.Lerp(gameMenu.farbeStartPos, gameMenu.farbeStartPos + gameMenu.farbeOffset, Z2);
-			gameMenu.secondCamWorld.transform.position = new Vector3(gameMenu.secondCamStartPos.x, gameMenu.secondCamStartPos.y - Z2 * 2, gameMenu.secondCamStartPos.z);
+			gameMenu.guiSignParent.transform.position = new Vector3(gameMenu.guiSignParent.transform.position.x, menuBlend, gameMenu.guiSignParent.transform.position.z);
+			gameMenu.microMoves.lerpMenuCamVal = menuBlend * 1000;
+			gameMenu.shopComponent.hideRocketOffset = menuBlend;
+			gameMenu.farbe.transform.localPosition = Vector3.Lerp(gameMenu.farbeStartPos, gameMenu.farbeStartPos + gameMenu.farbeOffset, menuBlend);
+			gameMenu.secondCamWorld.transform.position = new Vector3(gameMenu.secondCamStartPos.x, gameMenu.secondCamStartPos.y - menuBlend * 2, gameMenu.secondCamStartPos.z);
 
-			gameMenu.counterX.transform.localPosition = new Vector3(gameMenu.counterXpos.x, gameMenu.counterXpos.y, gameMenu.counterXpos.z + Z2 * 0.7f);
-			gameMenu.counterY.transform.localPosition = new Vector3(gameMenu.counterYpos.x, gameMenu.counterYpos.y, gameMenu.counterYpos.z + Z2 * 0.7f);
+			gameMenu.counterX.transform.localPosition = new Vector3(gameMenu.counterXpos.x, gameMenu.counterXpos.y, gameMenu.counterXpos.z + menuBlend * 0.7f);
+			gameMenu.counterY.transform.localPosition = new Vector3(gameMenu.counterYpos.x, gameMenu.counterYpos.y, gameMenu.counterYpos.z + menuBlend * 0.7f);
 
 			for (int i = 0; i < numberOfButtons; i++)
             {
@@ -3473,14 +3457,14 @@ public void EnterMenuCore()
 				{
 					if(gameMenu.inGameMenuItems[gameMenu.menuContainerNumber].redHighlight)
 					{
-						if (GUI.Button(new Rect(finalOffsetX + centreX - buttonXHalf, sx + customYValue +  buttonY * i, buttonX, buttonY), gameMenu.inGameMenuItems[gameMenu.menuContainerNumber].menuItems[i], gameMenu.buttonGuiRed))
+						if (GUI.Button(new Rect(finalOffsetX + centreX - buttonXHalf, scrollOffsetY + customYValue +  buttonY * i, buttonX, buttonY), gameMenu.inGameMenuItems[gameMenu.menuContainerNumber].menuItems[i], gameMenu.buttonGuiRed))
 						{
 							
 						}
 					}
 					else
 					{
-						if (GUI.Button(new Rect(finalOffsetX + centreX - buttonXHalf, sx + customYValue +  buttonY * i, buttonX, buttonY), gameMenu.inGameMenuItems[gameMenu.menuContainerNumber].menuItems[i], gameMenu.buttonGuiMain))
+						if (GUI.Button(new Rect(finalOffsetX + centreX - buttonXHalf, scrollOffsetY + customYValue +  buttonY * i, buttonX, buttonY), gameMenu.inGameMenuItems[gameMenu.menuContainerNumber].menuItems[i], gameMenu.buttonGuiMain))
 						{
 							
 						} 
@@ -3488,7 +3472,7 @@ public void EnterMenuCore()
 
 				}
 
-				else if (GUI.Button(new Rect(finalOffsetX + centreX - buttonXHalf, sx + customYValue +  buttonY * i, buttonX, buttonY), gameMenu.inGameMenuItems[gameMenu.menuContainerNumber].menuItems[i], gameMenu.buttonGui))
+				else if (GUI.Button(new Rect(finalOffsetX + centreX - buttonXHalf, scrollOffsetY + customYValue +  buttonY * i, buttonX, buttonY), gameMenu.inGameMenuItems[gameMenu.menuContainerNumber].menuItems[i], gameMenu.buttonGui))
                 {
                     gameMenu.orderNo = gameMenu.menuContainerNumber * 1000 + i;
                 }
@@ -3522,18 +3506,18 @@ public void EnterMenuCore()
 
 			gameMenu.farbe.transform.localPosition = Vector3.Lerp(gameMenu.farbeStartPos, gameMenu.farbeStartPos + gameMenu.farbeOffset, Mathf.Clamp(goodbyeMenu.timer, 0, 1));
 
-			float sinn = goodbyeMenu.timer / 3;
-			counterB.moneySigns.stuntScore.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[5].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[5], 0, SIN.GetSIN(Mathf.Clamp(sinn - 0.2f, 0, 1), 31)), counterB.moneySigns.startPositions[5].y, counterB.moneySigns.startPositions[5].z);
-			counterB.moneySigns.flips.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[4].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[4], 0, SIN.GetSIN(Mathf.Clamp(sinn - 0.16f, 0, 1), 31)), counterB.moneySigns.startPositions[4].y, counterB.moneySigns.startPositions[4].z);
-			counterB.moneySigns.earnedMoney.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[0].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[0], 0, SIN.GetSIN(Mathf.Clamp(sinn - 0.12f, 0, 1), 31)), counterB.moneySigns.startPositions[0].y, counterB.moneySigns.startPositions[0].z);
-			counterB.moneySigns.totalMoney.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[1].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[1], 0, SIN.GetSIN(Mathf.Clamp(sinn - 0.08f, 0, 1), 31)), counterB.moneySigns.startPositions[1].y, counterB.moneySigns.startPositions[1].z);
+			float counterSlideTime = goodbyeMenu.timer / 3;
+			counterB.moneySigns.stuntScore.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[5].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[5], 0, SIN.GetSIN(Mathf.Clamp(counterSlideTime - 0.2f, 0, 1), 31)), counterB.moneySigns.startPositions[5].y, counterB.moneySigns.startPositions[5].z);
+			counterB.moneySigns.flips.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[4].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[4], 0, SIN.GetSIN(Mathf.Clamp(counterSlideTime - 0.16f, 0, 1), 31)), counterB.moneySigns.startPositions[4].y, counterB.moneySigns.startPositions[4].z);
+			counterB.moneySigns.earnedMoney.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[0].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[0], 0, SIN.GetSIN(Mathf.Clamp(counterSlideTime - 0.12f, 0, 1), 31)), counterB.moneySigns.startPositions[0].y, counterB.moneySigns.startPositions[0].z);
+			counterB.moneySigns.totalMoney.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[1].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[1], 0, SIN.GetSIN(Mathf.Clamp(counterSlideTime - 0.08f, 0, 1), 31)), counterB.moneySigns.startPositions[1].y, counterB.moneySigns.startPositions[1].z);
 				
 
 
 
 
-			counterB.moneySigns.earnedStars.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[2].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[2], 0, SIN.GetSIN(Mathf.Clamp(sinn - 0.04f, 0, 1), 31)), counterB.moneySigns.startPositions[2].y, counterB.moneySigns.startPositions[2].z);
-			counterB.moneySigns.totalStars.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[3].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[3], 0, SIN.GetSIN(Mathf.Clamp(sinn, 0, 1), 31)), counterB.moneySigns.startPositions[3].y, counterB.moneySigns.startPositions[3].z);
+			counterB.moneySigns.earnedStars.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[2].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[2], 0, SIN.GetSIN(Mathf.Clamp(counterSlideTime - 0.04f, 0, 1), 31)), counterB.moneySigns.startPositions[2].y, counterB.moneySigns.startPositions[2].z);
+			counterB.moneySigns.totalStars.transform.localPosition = new Vector3(counterB.moneySigns.startPositions[3].x + Mathf.Lerp(counterB.moneySigns.xOffsetArr[3], 0, SIN.GetSIN(Mathf.Clamp(counterSlideTime, 0, 1), 31)), counterB.moneySigns.startPositions[3].y, counterB.moneySigns.startPositions[3].z);
 
         }
 
@@ -3577,12 +3561,12 @@ public void EnterMenuCore()
 
         if (goodbyeMenu.fadeOutTimer > goodbyeMenu.fadeOutTime)
         {
-			bool fadeToAir = false;
+			bool endedWithoutCrash = false;
 			if (jumpStage != 7)
-				fadeToAir = true;
+				endedWithoutCrash = true;
 			ResetLevel();
 
-			if (fadeToAir)
+			if (endedWithoutCrash)
 			{
 				shoppe.EnterShop();
 				AdDisplayManager.instance.FireAdMaybe();
@@ -3918,7 +3902,7 @@ public void EnterMenuCore()
 		{
 			gameMenu.orderNo = 0;
 			gameMenu.arbitralMenuSignTimer = 1f;
-			config.touchJoystick = config.touchJoystick  ?   config.touchJoystick = false:  config.touchJoystick = true;
+			config.touchJoystick = !config.touchJoystick;
             gameMenu.inGameMenuItems[9].menuItems[1] = config.touchJoystick ?  "Touch Stick ON" : "Touch Stick OFF";
 		}
 		if (gameMenu.orderNo == 9002)
