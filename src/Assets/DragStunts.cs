@@ -156,23 +156,22 @@ public class DragStunts : MonoBehaviour
 
 	public Vector3 SelectClosestTouchFromAllTouches()
 	{
-		Vector3 touchMine = new Vector3(-666,.5f * Screen.height,0);
+		Vector3 closestTouch = new Vector3(-666,.5f * Screen.height,0);
 
 		
 		for(int i = 0; i < Input.touchCount; i++)
 		{
 			
-			Vector2 touchNow = new Vector2( Input.touches[i].position.x, Input.touches[i].position.y );
-			Vector3 touchNow3 = new Vector3( touchNow.x , touchNow.y , 0);
-			float d1 = Vector3.Distance(touchNow3, CurrentTouch);
-			float d2 = Vector3.Distance(touchMine, CurrentTouch);
-			if(d1 < d2)
+			Vector3 touchPos = new Vector3( Input.touches[i].position.x, Input.touches[i].position.y, 0);
+			float distanceToThis = Vector3.Distance(touchPos, CurrentTouch);
+			float distanceToClosest = Vector3.Distance(closestTouch, CurrentTouch);
+			if(distanceToThis < distanceToClosest)
 			{
-				touchMine = touchNow3;
+				closestTouch = touchPos;
 			}
 		}
 
-		return touchMine;
+		return closestTouch;
 	}
 
 	public void MainUpdateOnTouch()
@@ -180,11 +179,11 @@ public class DragStunts : MonoBehaviour
 		if(isTouching && !victory)
 		{
 			Vector3 thisMainPos = mainButton.transform.position;
-			Vector2 touchShift = rUI.ConvertCoordsToProportions(CurrentTouch);
+			Vector2 touchProportions = rUI.ConvertCoordsToProportions(CurrentTouch);
 	
-			if(touchShift.x < allowedArea.x && touchShift.y < allowedArea.y && !selfDestructMainDrag && allowForCreation)
+			if(touchProportions.x < allowedArea.x && touchProportions.y < allowedArea.y && !selfDestructMainDrag && allowForCreation)
 			{
-				rUI.SetObjectTransformOnUI(ref thisMainPos,touchShift,.1f,offScreen);
+				rUI.SetObjectTransformOnUI(ref thisMainPos,touchProportions,.1f,offScreen);
 				mainButton.transform.position = thisMainPos;
 				mainButton.GetComponent<Animation>().Play("idle");
 			}
@@ -205,8 +204,8 @@ public class DragStunts : MonoBehaviour
 			else if(onScreen && timerOn)
 			{
 				Vector3 thisMainPos = mainButton.transform.position;
-				Vector2 touchShift = rUI.ConvertCoordsToProportions(CurrentTouch);
-				rUI.SetObjectTransformOnUI(ref thisMainPos,touchShift,.1f,offScreen);
+				Vector2 touchProportions = rUI.ConvertCoordsToProportions(CurrentTouch);
+				rUI.SetObjectTransformOnUI(ref thisMainPos,touchProportions,.1f,offScreen);
 				mainButton.transform.position = thisMainPos;
 				mainButton.GetComponent<Animation>().Play("idle");
 			}
@@ -218,13 +217,13 @@ public class DragStunts : MonoBehaviour
 	{
 		if(timerOn && timerTime>.3f)
 		{
-			Vector2 touchShift = rUI.ConvertCoordsToProportions(CurrentTouch);
-			touchShift = new Vector2 (touchShift.x/allowedArea.x , touchShift.y/allowedArea.y);
+			Vector2 touchProportions = rUI.ConvertCoordsToProportions(CurrentTouch);
+			touchProportions = new Vector2 (touchProportions.x/allowedArea.x , touchProportions.y/allowedArea.y);
 			
-			if( touchShift.x 	> selectedPuzzleItem.slots[slotNr].x - snapArea && 
-				touchShift.x 	< selectedPuzzleItem.slots[slotNr].x + snapArea && 
-				touchShift.y	> selectedPuzzleItem.slots[slotNr].y - snapArea &&
-				touchShift.y 	< selectedPuzzleItem.slots[slotNr].y + snapArea)
+			if( touchProportions.x 	> selectedPuzzleItem.slots[slotNr].x - snapArea && 
+				touchProportions.x 	< selectedPuzzleItem.slots[slotNr].x + snapArea && 
+				touchProportions.y	> selectedPuzzleItem.slots[slotNr].y - snapArea &&
+				touchProportions.y 	< selectedPuzzleItem.slots[slotNr].y + snapArea)
 			{
 				float mainButtonHeight = mainButton.transform.position.y;
 				snapTo3D = new Vector3(slot.transform.position.x,mainButtonHeight ,slot.transform.position.z);
@@ -248,10 +247,10 @@ public class DragStunts : MonoBehaviour
 				}
 				
 			}
-			if(touchShift.x 	> snapTo2D.x - snapArea && 
-				touchShift.x 	< snapTo2D.x + snapArea && 
-				touchShift.y	> snapTo2D.y - snapArea &&
-				touchShift.y 	< snapTo2D.y + snapArea)
+			if(touchProportions.x 	> snapTo2D.x - snapArea && 
+				touchProportions.x 	< snapTo2D.x + snapArea && 
+				touchProportions.y	> snapTo2D.y - snapArea &&
+				touchProportions.y 	< snapTo2D.y + snapArea)
 			{
 				float mainButtonHeight = mainButton.transform.position.y;
 				mainButton.transform.position = new Vector3(snapTo3D.x,mainButtonHeight ,snapTo3D.z);

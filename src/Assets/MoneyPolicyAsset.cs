@@ -22,12 +22,12 @@ public class MoneyPolicyAsset : ScriptableObject {
 	public float starFraction = 0f;
 	public float starVariation = 0f;
 
-	public Vector4Long Tick(float X, float Y, int stuntScore, int flips, int hops, bool alive, long cash, int stars, int coins, int minumumEarned){
+	public Vector4Long Tick(float metersRight, float metersUp, int stuntScore, int flips, int hops, bool alive, long cash, int stars, int coins, int minumumEarned){
 		//cash earn rule
 		float cashDifference = minumumEarned;
 
 
-		cashDifference += multiplier*(X*xPower+Y*yPower);
+		cashDifference += multiplier*(metersRight*xPower+metersUp*yPower);
 
 		cashDifference = Mathf.Pow (cashDifference, powMultiply); //power multiply is used to fix the fractio penalty, because of it awkward to estimate a full money bonus
 

@@ -213,9 +213,9 @@ public class SlideButtonManager : MonoBehaviour {
 								}else if (slideButtons[j].energyOn  && slideButtons[j].showMinuteSeconds && slideButtons[j].energy < slideButtons[j].energy2 ) {
 									content.text = slideButtons[j].ConvertFloatToMinuteSeconds(slideButtons[j].energy) + " / " + slideButtons[j].ConvertFloatToMinuteSeconds(slideButtons[j].energy2);
 								}else if (slideButtons[j].energyOn && slideButtons[j].energy < slideButtons[j].energy2) {
-									content.text = (slideButtons[j].energy) + "/" + (slideButtons[j].energy2) + "";
+									content.text = (slideButtons[j].energy) + "/" + (slideButtons[j].energy2);
 								}else if (slideButtons[j].energyOn && slideButtons[j].energy >= slideButtons[j].energy2) {
-									content.text = "DONE" + "";
+									content.text = "DONE";
 								}else{
 									content.text = " ";
 								}
@@ -288,7 +288,7 @@ public class SlideButtonManager : MonoBehaviour {
 	
 	float GetXButtonPos(int number, bool halfOffset, Vector2 additonalOffset) {
 		
-		float screenWidth = Screen.width/6;
+		float xPos = Screen.width/6;
 		float position = 0f;
 		if (number == 0) {
 			position = 0f;
@@ -370,11 +370,11 @@ public class SlideButtonManager : MonoBehaviour {
 			position += 0.5f;
 		}
 				position += additonalOffset.x;
-		screenWidth *= position;
-		screenWidth += bDS.buttonGap.x*Screen.width;
-		screenWidth *= bDS.buttonStrech.x;
-		screenWidth += bDS.butonTotalOffset.x*Screen.width;
-		return screenWidth;
+		xPos *= position;
+		xPos += bDS.buttonGap.x*Screen.width;
+		xPos *= bDS.buttonStrech.x;
+		xPos += bDS.butonTotalOffset.x*Screen.width;
+		return xPos;
 	}
 	
 	float GetXButtonPos(float number, bool halfOffset) {
@@ -394,7 +394,7 @@ public class SlideButtonManager : MonoBehaviour {
 	
 	float GetYButtonPos(int number, bool halfOffset, Vector2 additonalOffset) {
 		
-		float screenHeight = Screen.height/4;
+		float yPos = Screen.height/4;
 		float position = 0f;
 		if (number == 0) {
 			position = 0f;
@@ -475,11 +475,11 @@ public class SlideButtonManager : MonoBehaviour {
 			position += 0.5f;
 		}
 		position += additonalOffset.y;
-		screenHeight *= position;
-		screenHeight += bDS.buttonGap.y*Screen.height;
-		screenHeight *= bDS.buttonStrech.y;
-		screenHeight += bDS.butonTotalOffset.y*Screen.height;
-		return screenHeight;
+		yPos *= position;
+		yPos += bDS.buttonGap.y*Screen.height;
+		yPos *= bDS.buttonStrech.y;
+		yPos += bDS.butonTotalOffset.y*Screen.height;
+		return yPos;
 	}
 	
 	float GetYButtonPos(float number, bool halfOffset) {
@@ -569,9 +569,9 @@ public class SlideButton {
 	public bool useAlternativeButtonOrder;
 	
 	public void SwapBatch() {
-		int s1 = batch;
+		int previousBatch = batch;
 		batch = alternateBatch;
-		alternateBatch = s1;
+		alternateBatch = previousBatch;
 	}
 	
 	public string ConvertFloatToMinuteSeconds (float timee) {

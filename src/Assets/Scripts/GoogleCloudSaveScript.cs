@@ -217,18 +217,18 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 		StorageManager.XmlStringIntDictionary[] xmlStringIntDictionary = new StorageManager.XmlStringIntDictionary[0];
 		StorageManager.XmlStringStringDictionary[] xmlStringStringDictionary = new StorageManager.XmlStringStringDictionary[0];
 
-		StorageManager.DataContainer localDataj =  StorageManager.ConvertJsonStringToDataContainer(localData);
-		StorageManager.DataContainer cloudDataj =  StorageManager.ConvertJsonStringToDataContainer(cloudData);
+		StorageManager.DataContainer localContainer =  StorageManager.ConvertJsonStringToDataContainer(localData);
+		StorageManager.DataContainer cloudContainer =  StorageManager.ConvertJsonStringToDataContainer(cloudData);
 
-		if(localDataj != null && cloudDataj != null)
+		if(localContainer != null && cloudContainer != null)
 		{
-			var localElapsedEntry = localDataj.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
-			var cloudElapsedEntry = cloudDataj.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
+			var localElapsedEntry = localContainer.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
+			var cloudElapsedEntry = cloudContainer.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
 
 			if(localElapsedEntry != null && cloudElapsedEntry != null)
 			{
-				xmlStringIntDictionary = StorageManager.instance.Merge(localDataj.saveStringIntDictionary, cloudDataj.saveStringIntDictionary);
-				xmlStringStringDictionary = StorageManager.instance.Merge(localDataj.saveStringStringDictionary, cloudDataj.saveStringStringDictionary);
+				xmlStringIntDictionary = StorageManager.instance.Merge(localContainer.saveStringIntDictionary, cloudContainer.saveStringIntDictionary);
+				xmlStringStringDictionary = StorageManager.instance.Merge(localContainer.saveStringStringDictionary, cloudContainer.saveStringStringDictionary);
 
 				localElapsedTime = localElapsedEntry.value;
 				cloudElapsedTime = cloudElapsedEntry.value;
@@ -252,7 +252,7 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 			}
 			
 		}
-		else if (localDataj == null)
+		else if (localContainer == null)
 		{
 			Debug.LogError("Cloud Save - Conversion to json didn't work out");
 
@@ -269,7 +269,7 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 			PlayerPrefs.SetInt("IsFirstTime", 0);
 		}
 
-		if (cloudDataj == null && localDataj != null)
+		if (cloudContainer == null && localContainer != null)
 		{
 			Debug.Log("Cloud Save - No cloud data yet");
 			Debug.Log("Cloud Save - Local data is more up to date! Sending it to the cloud");
@@ -470,13 +470,13 @@ public class GoogleCloudSaveScript : MonoBehaviour {
 
 
 
-			StorageManager.DataContainer originalData2 = StorageManager.ConvertJsonStringToDataContainer(originalCloudData);
-			StorageManager.DataContainer unmergedData2 = StorageManager.ConvertJsonStringToDataContainer(unmergedLocalData);
+			StorageManager.DataContainer originalContainer = StorageManager.ConvertJsonStringToDataContainer(originalCloudData);
+			StorageManager.DataContainer unmergedContainer = StorageManager.ConvertJsonStringToDataContainer(unmergedLocalData);
 
-			if (originalData2 != null && unmergedData2 != null)
+			if (originalContainer != null && unmergedContainer != null)
 			{
-				var originalElapsedEntry = originalData2.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
-				var unmergedElapsedEntry = unmergedData2.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
+				var originalElapsedEntry = originalContainer.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
+				var unmergedElapsedEntry = unmergedContainer.saveStringIntDictionary.FirstOrDefault(x => x.key == "ElapsedTime");
 
 
 				if (originalElapsedEntry != null && unmergedElapsedEntry != null)

@@ -768,8 +768,8 @@ public class StuntManager : MonoBehaviour {
 	  		character.GetComponent<Animation>() ["stuntEstuntFstart"].speed = stuntSpeeds [10].mAnimSpeed;
 	  		character.GetComponent<Animation> ().Play ("stuntEstuntFstart");
 	  		character.GetComponent<Animation>() ["stuntEstuntF"].speed = stuntSpeeds [10].mContSpeed;
-	  		AnimationState legEAnimStateF = character.GetComponent<Animation> ().PlayQueued ("stuntEstuntF");
-	  		legEAnimStateF.speed = stuntSpeeds [10].mContSpeed;
+	  		AnimationState stuntEstuntFState = character.GetComponent<Animation> ().PlayQueued ("stuntEstuntF");
+	  		stuntEstuntFState.speed = stuntSpeeds [10].mContSpeed;
 
 	  		if (DetermineStuntLevelFromCartElement(save.cartElementStates [76]) == 1)
 	  			pointStash += pointsForStuntsOnce [5].x;
@@ -928,8 +928,8 @@ public class StuntManager : MonoBehaviour {
 	 		character.GetComponent<Animation>() ["stuntIstuntJstart"].speed = stuntSpeeds [18].mAnimSpeed;
 	 		character.GetComponent<Animation> ().Play ("stuntIstuntJstart");
 	 		character.GetComponent<Animation>() ["stuntIstuntJ"].speed = stuntSpeeds [18].mContSpeed;
-	 		AnimationState legIAnimState = character.GetComponent<Animation> ().PlayQueued ("stuntIstuntJ");
-	 		legIAnimState.speed = stuntSpeeds [18].mContSpeed;
+	 		AnimationState stuntIstuntJState = character.GetComponent<Animation> ().PlayQueued ("stuntIstuntJ");
+	 		stuntIstuntJState.speed = stuntSpeeds [18].mContSpeed;
 
 	 		if (DetermineStuntLevelFromCartElement(save.cartElementStates [80]) == 1)
 	 			pointStash += pointsForStuntsOnce [9].x;
@@ -952,8 +952,8 @@ public class StuntManager : MonoBehaviour {
 	 		character.GetComponent<Animation>() ["stuntIstuntHstart"].speed = stuntSpeeds [19].mAnimSpeed;
 	 		character.GetComponent<Animation> ().Play ("stuntIstuntHstart");
 	 		character.GetComponent<Animation>() ["stuntIstuntH"].speed = 0.1f;
-	 		AnimationState legHAnimState = character.GetComponent<Animation> ().PlayQueued ("stuntIstuntH");
-	 		legHAnimState.speed = stuntSpeeds [19].mContSpeed;
+	 		AnimationState stuntIstuntHState = character.GetComponent<Animation> ().PlayQueued ("stuntIstuntH");
+	 		stuntIstuntHState.speed = stuntSpeeds [19].mContSpeed;
 	 		character.GetComponent<Animation>() ["stuntIstuntH"].speed = 0.1f;
 
 	 		if (DetermineStuntLevelFromCartElement(save.cartElementStates [81]) == 1)
@@ -1020,7 +1020,6 @@ public class StuntManager : MonoBehaviour {
 				oldtime = 0f;
 				//the below is to prevent further hogging
 				stuntSuperHot.returnValue = 0;				stuntSuperHot.combo = 0;
-				stuntSuperHot.returnValue = 0;
 			}
 			sloppy = false;
 		}

@@ -213,8 +213,7 @@ public class Swiping : MonoBehaviour {
 			magnitude = oldMousePosDifference.magnitude;
 			direction = oldMousePosDifference.normalized;
 			
-			Vector3 oldPosDiff2 = oldMousePosDifference * globalDeltaTime * followUpSpeed;
-			oldMousePosEntity += oldPosDiff2;
+			oldMousePosEntity += oldMousePosDifference * globalDeltaTime * followUpSpeed;
 			lookAt = Vector3.Normalize(oldMousePosEntity - centre);
 			angle = Vector3.Angle(lookAt, Vector3.up);
 
@@ -250,8 +249,7 @@ public class Swiping : MonoBehaviour {
 			
 			
 			rotspec.fullRot = rotspec.newAng + 360 * rotspec.rotlooped;
-			float rotspec2 = rotspec.rotFollowDifference * globalDeltaTime * rotspec.rotFollowSpeed;
-			rotspec.rotFollowEntity += rotspec2;
+			rotspec.rotFollowEntity += rotspec.rotFollowDifference * globalDeltaTime * rotspec.rotFollowSpeed;
 			
 			rotspec.rotFollowDifference = rotspec.fullRot - rotspec.rotFollowEntity;
 			
@@ -314,10 +312,10 @@ public class Swiping : MonoBehaviour {
 			}
 			else
 			{
-				float i = (90 - rotspec.newAng) * Mathf.Deg2Rad;
-				Vector2 jPanel = GetPointOnCircleWithAngle(new Vector2(centre.x, centre.y), i, touchStickPosSizeReal.y / 2);
+				float knobAngle = (90 - rotspec.newAng) * Mathf.Deg2Rad;
+				Vector2 knobPos = GetPointOnCircleWithAngle(new Vector2(centre.x, centre.y), knobAngle, touchStickPosSizeReal.y / 2);
 				
-				GUI.DrawTexture(new Rect(jPanel.x - touchStickStickPosSizeReal.y/2, Screen.height - jPanel.y - 
+				GUI.DrawTexture(new Rect(knobPos.x - touchStickStickPosSizeReal.y/2, Screen.height - knobPos.y - 
 				touchStickStickPosSizeReal.y/2, 
 				touchStickStickPosSizeReal.y, 
 				touchStickStickPosSizeReal.y), touchStick);
@@ -386,13 +384,13 @@ public class Swiping : MonoBehaviour {
 	
 	void CalculateTouchStickPos()
 	{
-		int a = (Screen.width + Screen.height)/2;
+		int screenSize = (Screen.width + Screen.height)/2;
 		
-		touchStickPosSizeReal.y = a * touchStickPosSize.y;
-		touchStickPosSizeReal.x = a * touchStickPosSize.x;
+		touchStickPosSizeReal.y = screenSize * touchStickPosSize.y;
+		touchStickPosSizeReal.x = screenSize * touchStickPosSize.x;
 		
-		touchStickStickPosSizeReal.y = a * touchStickStickPosSize.y;
-		touchStickStickPosSizeReal.x = a * touchStickStickPosSize.x;
+		touchStickStickPosSizeReal.y = screenSize * touchStickStickPosSize.y;
+		touchStickStickPosSizeReal.x = screenSize * touchStickStickPosSize.x;
 	}
 	
 	void OnMouseDown()

@@ -182,10 +182,10 @@ public class MoneyPolicy{
 	public float penalty = 5;
 	public float multiplier = 1.7f;
 	
-	public Vector4Long Tick(float X, float Y, int stuntScore, int flips, int hops, bool alive, long cash, int stars, int coins,int minumumEarned){
+	public Vector4Long Tick(float metersRight, float metersUp, int stuntScore, int flips, int hops, bool alive, long cash, int stars, int coins,int minumumEarned){
 		float score = minumumEarned;
 		
-		score+=multiplier*(X*xPower+Y*yPower);
+		score+=multiplier*(metersRight*xPower+metersUp*yPower);
 
 		score = Mathf.Pow(score, powMultiply);
 		if (finessePower<0) finessePower = 0;
@@ -204,7 +204,7 @@ public class MoneyPolicy{
 	
 		long newCash = cash + earned;
 		
-		return new Vector4Long(){x=(long)earned, y=(long)newCash};
+		return new Vector4Long(){x=earned, y=newCash};
 	}
 }
 
