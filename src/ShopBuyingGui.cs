@@ -144,7 +144,7 @@ public bool fotoOff;
         currentElementFancyOffset = SIN.GetSIN(currentElementFancyOffset,6);
         float greyOffset = (1- currentElementFancyOffset)*(Screen.width /2);
         GUI.Box(new Rect(SignPosition.x-greyOffset,SignPosition.y,signSize*2,signSize), FancySigns[selectedCart], style[7]);
-        long muney=thePrice;
+        long price=thePrice;
         long muneyBank=cart.localSave.money;
 
         if (buyIson) {
@@ -154,7 +154,7 @@ public bool fotoOff;
 				myButtontexture=BUY6;
 			}
 			
-            if (muney <= muneyBank)
+            if (price <= muneyBank)
             {
                 // Make the first button.
 				if (GUI.Button(new Rect(BuyButtonParams.x * Screen.width - Screen.width / 2* Mathf.Clamp(1 - SIN.GetSIN(startTimerBUY,31),0,1)- Screen.width / 2*achievSwapTimerOffset,  BuyButtonParams.y * Screen.height, BuyButtonParams.z * Screen.width, BuyButtonParams.w * Screen.height), myButtontexture, (!achievSwapTimerOn) ? style[0]:style[1]))
@@ -173,7 +173,7 @@ public bool fotoOff;
 									save.SetBlinkingStateForObjectsThatAreBuyable ();
 							}
 						}
-						muneyBank -= muney;
+						muneyBank -= price;
 						cart.localSave.money = muneyBank;
 
 						if (theElement == 40) {
@@ -195,12 +195,12 @@ public bool fotoOff;
 							save.achievements [32].score = data.databaseAsset.cartElementArray [45].tankFuel;
 						}
 
-						cart.localSave.achievements[12].score += (int)(muney);
+						cart.localSave.achievements[12].score += (int)(price);
 						shop.CartElementMirrorPopulate(cart.localSave.cartElementStates);
                         buyParticle.Play();
                         grad.FadeInQuick();
 
-						this.muney.text=cart.localSave.money.ToString();
+						muney.text=cart.localSave.money.ToString();
 						muney2EasyFont.Text=ShowCash();
                     }
                     save.SetBlinkingStateForObjectsThatAreBuyable();
@@ -224,17 +224,17 @@ public bool fotoOff;
 		int XReverce=(int)(Screen.width *Mathf.Clamp(SIN.GetSIN(achievSwapTimerOffset,21),0,1));
 		
 		Texture2D achTex;
-		int numbe=data.databaseAsset.cartElementArray[theElement].achievmentNumber;
-		achTex=ab.tc[0].piece[Mathf.Clamp(numbe-1,0,16)];
+		int achievementNumber=data.databaseAsset.cartElementArray[theElement].achievmentNumber;
+		achTex=ab.tc[0].piece[Mathf.Clamp(achievementNumber-1,0,16)];
 		
 		if(achievSwapTimerOn){
 		  
 		  if(data.databaseAsset.cartElementArray[theElement].achievmentNumber>0){
 		  
-		  			int achNum2 = data.databaseAsset.cartElementArray[theElement].achievmentNumber;
-							achNum2--;
+		  			int achievementIndex = data.databaseAsset.cartElementArray[theElement].achievmentNumber;
+							achievementIndex--;
 
-				if(save.achievements[achNum2].score>=save.achievements[achNum2].maxScore){
+				if(save.achievements[achievementIndex].score>=save.achievements[achievementIndex].maxScore){
 				
 		  				if (GUI.Button(new Rect(BuyButtonParams.x * Screen.width - Screen.width  *Mathf.Clamp(1 - SIN.GetSIN(startTimerBUY,31),0,1),  BuyButtonParams.y * Screen.height, BuyButtonParams.z * Screen.width, BuyButtonParams.w * Screen.height), BUY4, style[0]))
 						{
@@ -267,15 +267,15 @@ public bool fotoOff;
 					int ccs=(SizeX+SizeY)/2;
 
 					// Make a background box
-								int iconcnt=(achievSwapTimerOn)?(int)(Xbasic):(int)(XReverce);
-				if (GUI.Button(new Rect( barParams.x * Screen.width- iconcnt,  barParams.y * Screen.height, barParams.z * Screen.width, barParams.w * Screen.height)," ", style[5]))
+								int barSlideOffset=(achievSwapTimerOn)?Xbasic:XReverce;
+				if (GUI.Button(new Rect( barParams.x * Screen.width- barSlideOffset,  barParams.y * Screen.height, barParams.z * Screen.width, barParams.w * Screen.height)," ", style[5]))
 					{
 					}
 				
-				if (GUI.Button(new Rect( barParams.x * Screen.width-iconcnt,  barParams.y * Screen.height, barParams.z * Screen.width*(percent/100f), barParams.w * Screen.height)," ", (percent>5) ?style[4]:style[7]))
+				if (GUI.Button(new Rect( barParams.x * Screen.width-barSlideOffset,  barParams.y * Screen.height, barParams.z * Screen.width*(percent/100f), barParams.w * Screen.height)," ", (percent>5) ?style[4]:style[7]))
 					{
 					}
-				if (GUI.Button(new Rect( barParams.x * Screen.width-iconcnt,  barParams.y * Screen.height, barParams.z * Screen.width, barParams.w * Screen.height),text, style[7]))
+				if (GUI.Button(new Rect( barParams.x * Screen.width-barSlideOffset,  barParams.y * Screen.height, barParams.z * Screen.width, barParams.w * Screen.height),text, style[7]))
 					{
 					}
 				}
@@ -296,8 +296,7 @@ public bool fotoOff;
 	
 	public string ShowCash(){
               
-                        string text = cart.localSave.money.ToString() + " $";
-                        return text;
+                        return cart.localSave.money.ToString() + " $";
 	}
 
     // Update is called once per frame
@@ -315,22 +314,22 @@ public bool fotoOff;
 		if(achievSwapTimerOn){
 		  if(data.databaseAsset.cartElementArray[theElement].achievmentNumber>0){
 		  
-		  			int achNum2 = data.databaseAsset.cartElementArray[theElement].achievmentNumber;
-							achNum2--;
-					if(save.achievements[achNum2].score<save.achievements[achNum2].maxScore){
+		  			int achievementIndex = data.databaseAsset.cartElementArray[theElement].achievmentNumber;
+							achievementIndex--;
+					if(save.achievements[achievementIndex].score<save.achievements[achievementIndex].maxScore){
 		  				tuts.DisplayText(true,data.databaseAsset.cartElementArray[theElement].achievmentNumber+16,TutorialScreens.menuState.inStore);
 						Texture2D achTex;
-						int numbe=data.databaseAsset.cartElementArray[theElement].achievmentNumber;
-						achTex=ab.tc[0].piece[Mathf.Clamp(numbe-1,0,16)];
+						int achievementNumber=data.databaseAsset.cartElementArray[theElement].achievmentNumber;
+						achTex=ab.tc[0].piece[Mathf.Clamp(achievementNumber-1,0,16)];
 						
-						numbe--;
+						achievementNumber--;
 						
 						bool notcost=false;
-						if(numbe==15 || numbe==11){
+						if(achievementNumber==15 || achievementNumber==11){
 						notcost=true;
 						}
 						
-						cart.IncjetAchievmentDataToMainAchievButton(numbe,notcost);// only for spacific achievments
+						cart.IncjetAchievmentDataToMainAchievButton(achievementNumber,notcost);// only for spacific achievments
 
 					}
 		  }
@@ -520,7 +519,7 @@ public bool fotoOff;
 		
 		
 		price=(int)(price*cart.multipliers.cartElementPrice);
-		bool tof=false;
+		bool showStarPrice=false;
 		
 		BUYItems[3].GetComponent<GUITexture>().texture=FancySigns[numberOfCartElement];
 		if(save.cartElementStates[numberOfCartElement]<13){
@@ -551,8 +550,8 @@ public bool fotoOff;
 		theStarPrice=starPrice;
 		theElement=numberOfCartElement;
 		if(!achievSwapTimerOn){
-		BUYItems[0].GetComponent<GUITexture>().texture = yellowPriceIcon[(tof)?0:1];
-		BUYItems[1].GetComponent<GUIText>().text=(tof)?theStarPrice.ToString():thePrice.ToString();
+		BUYItems[0].GetComponent<GUITexture>().texture = yellowPriceIcon[(showStarPrice)?0:1];
+		BUYItems[1].GetComponent<GUIText>().text=(showStarPrice)?theStarPrice.ToString():thePrice.ToString();
 		}
 
     }

@@ -393,23 +393,23 @@ public class Shop : MonoBehaviour
         oldGameState = 0;
     }
 
-    float GetOffsetX(int num, int num2)
+    float GetOffsetX(int state, int stagger)
     {
-        if (num2 == 0)
+        if (stagger == 0)
         {
-            return Screen.width * (offsetButtonsArr[num].x * maxOffestInScreenX * 2f);
+            return Screen.width * (offsetButtonsArr[state].x * maxOffestInScreenX * 2f);
         }
-        else if (num2 == 1)
+        else if (stagger == 1)
         {
-            return Screen.width * (offsetButtonsArr[num].y * maxOffestInScreenX * 2f);
+            return Screen.width * (offsetButtonsArr[state].y * maxOffestInScreenX * 2f);
         }
-        else if (num2 == 2)
+        else if (stagger == 2)
         {
-            return Screen.width * (offsetButtonsArr[num].z * maxOffestInScreenX * 2f);
+            return Screen.width * (offsetButtonsArr[state].z * maxOffestInScreenX * 2f);
         }
         else
         {
-            return Screen.width * (offsetButtonsArr[num].w * maxOffestInScreenX * 2f);
+            return Screen.width * (offsetButtonsArr[state].w * maxOffestInScreenX * 2f);
         }
 
 
@@ -440,243 +440,243 @@ public class Shop : MonoBehaviour
 
     float GetXButtonPos(int number)
     {
-        float temp = Screen.width / 6;
-        float numberHelper = 0;
+        float xPos = Screen.width / 6;
+        float column = 0;
 
         if (number == 0)
         {
-            numberHelper = 0;
+            column = 0;
         }
         else if (number == 1)
         {
-            numberHelper = 1;
+            column = 1;
         }
         else if (number == 2)
         {
-            numberHelper = 2;
+            column = 2;
         }
         else if (number == 3)
         {
-            numberHelper = 3;
+            column = 3;
         }
         else if (number == 4)
         {
-            numberHelper = 4;
+            column = 4;
         }
         else if (number == 5)
         {
-            numberHelper = 5;
+            column = 5;
         }
 
         else if (number == 6)
         {
-            numberHelper = 0;
+            column = 0;
         }
         else if (number == 7)
         {
-            numberHelper = 1;
+            column = 1;
         }
         else if (number == 8)
         {
-            numberHelper = 2;
+            column = 2;
         }
         else if (number == 9)
         {
-            numberHelper = 3;
+            column = 3;
         }
         else if (number == 10)
         {
-            numberHelper = 4;
+            column = 4;
         }
         else if (number == 11)
         {
-            numberHelper = 5;
+            column = 5;
         }
 
         else if (number == 12)
         {
-            numberHelper = 0;
+            column = 0;
         }
         else if (number == 13)
         {
-            numberHelper = 1;
+            column = 1;
         }
         else if (number == 14)
         {
-            numberHelper = 2;
+            column = 2;
         }
         else if (number == 15)
         {
-            numberHelper = 3;
+            column = 3;
         }
         else if (number == 16)
         {
-            numberHelper = 4;
+            column = 4;
         }
         else if (number == 17)
         {
-            numberHelper = 5;
+            column = 5;
         }
 
         else if (number == 18)
         {
-            numberHelper = 0;
+            column = 0;
         }
         else if (number == 19)
         {
-            numberHelper = 1;
+            column = 1;
         }
         else if (number == 20)
         {
-            numberHelper = 2;
+            column = 2;
         }
         else if (number == 21)
         {
-            numberHelper = 3;
+            column = 3;
         }
         else if (number == 22)
         {
-            numberHelper = 4;
+            column = 4;
         }
         else if (number == 23)
         {
-            numberHelper = 5;
+            column = 5;
         }
 
-        temp *= numberHelper;
+        xPos *= column;
 
-        temp += buttonGap.x * Screen.width;
-        temp *= buttonStrech.x;
-        temp += butonTotalOffset[19].x;
-        return temp;
+        xPos += buttonGap.x * Screen.width;
+        xPos *= buttonStrech.x;
+        xPos += butonTotalOffset[19].x;
+        return xPos;
     }
     float GetYButtonPos(int number)
     {
-        float temp = Screen.height / 4;
-        float numberHelper = 0;
+        float yPos = Screen.height / 4;
+        float row = 0;
         if (number == 0)
         {
-            numberHelper = 0;
+            row = 0;
         }
         else if (number == 1)
         {
-            numberHelper = 0;
+            row = 0;
         }
         else if (number == 2)
         {
-            numberHelper = 0;
+            row = 0;
         }
         else if (number == 3)
         {
-            numberHelper = 0;
+            row = 0;
         }
         else if (number == 4)
         {
-            numberHelper = 0;
+            row = 0;
         }
         else if (number == 5)
         {
-            numberHelper = 0;
+            row = 0;
         }
 
         else if (number == 6)
         {
-            numberHelper = 1;
+            row = 1;
         }
         else if (number == 7)
         {
-            numberHelper = 1;
+            row = 1;
         }
         else if (number == 8)
         {
-            numberHelper = 1;
+            row = 1;
         }
         else if (number == 9)
         {
-            numberHelper = 1;
+            row = 1;
         }
         else if (number == 10)
         {
-            numberHelper = 1;
+            row = 1;
         }
         else if (number == 11)
         {
-            numberHelper = 1;
+            row = 1;
         }
 
         else if (number == 12)
         {
-            numberHelper = 2;
+            row = 2;
         }
         else if (number == 13)
         {
-            numberHelper = 2;
+            row = 2;
         }
         else if (number == 14)
         {
-            numberHelper = 2;
+            row = 2;
         }
         else if (number == 15)
         {
-            numberHelper = 2;
+            row = 2;
         }
         else if (number == 16)
         {
-            numberHelper = 2;
+            row = 2;
         }
         else if (number == 17)
         {
-            numberHelper = 2;
+            row = 2;
         }
 
         else if (number == 18)
         {
-            numberHelper = 3;
+            row = 3;
         }
         else if (number == 19)
         {
-            numberHelper = 3;
+            row = 3;
         }
         else if (number == 20)
         {
-            numberHelper = 3;
+            row = 3;
         }
         else if (number == 21)
         {
-            numberHelper = 3;
+            row = 3;
         }
         else if (number == 22)
         {
-            numberHelper = 3;
+            row = 3;
         }
         else if (number == 23)
         {
-            numberHelper = 3;
+            row = 3;
         }
 
-        temp *= numberHelper;
+        yPos *= row;
 
-        temp += buttonGap.y * Screen.height;
-        temp *= buttonStrech.y;
-        temp += butonTotalOffset[19].y;
-        return temp;
+        yPos += buttonGap.y * Screen.height;
+        yPos *= buttonStrech.y;
+        yPos += butonTotalOffset[19].y;
+        return yPos;
     }
 
     float GetXButtonSize(int number)
     {
-        float temp = Screen.width / 6;
-        temp -= buttonGap.x * Screen.width * 2;
-        temp *= buttonStrech.x;
+        float width = Screen.width / 6;
+        width -= buttonGap.x * Screen.width * 2;
+        width *= buttonStrech.x;
 
-        return temp;
+        return width;
     }
 
     float GetYButtonSize(int number)
     {
-        float temp = Screen.height / 4;
-        temp -= buttonGap.y * Screen.height * 2;
-        temp *= buttonStrech.y;
-        return temp;
+        float height = Screen.height / 4;
+        height -= buttonGap.y * Screen.height * 2;
+        height *= buttonStrech.y;
+        return height;
     }
 
 
@@ -701,9 +701,9 @@ public class Shop : MonoBehaviour
 
     }
 
-	public void GameStateRocketVis(bool isit)
+	public void GameStateRocketVis(bool visible)
 	{
-		if (isit)
+		if (visible)
 			gameStateRocket = 0;
 		else
 			gameStateRocket = -1;
@@ -800,7 +800,7 @@ public class Shop : MonoBehaviour
 
         //ShopButton
         //Flying
-		if (gameState == 0 && GameManager.instance.cartBehav.jumpStage == 0 && GameManager.instance.cartBehav.jumpStage == 0 && save.achievements[38].score > 0f)
+		if (gameState == 0 && GameManager.instance.cartBehav.jumpStage == 0 && save.achievements[38].score > 0f)
 		{
 			iii = Screen.height * (0.775f + offsetButtonsArr[0].x * maxOffsetInScreenY);
 
@@ -814,8 +814,7 @@ public class Shop : MonoBehaviour
 				}
 		}
 
-		if (gameState == 0 && GameManager.instance.cartBehav.jumpStage == 0 && GUI.RepeatButton(new Rect(Screen.width * 0.68f, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.2f), bttnTxt[1], testGuiStyle)
-              && gameState == 0 && GameManager.instance.cartBehav.jumpStage == 0)
+		if (gameState == 0 && GameManager.instance.cartBehav.jumpStage == 0 && GUI.RepeatButton(new Rect(Screen.width * 0.68f, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.2f), bttnTxt[1], testGuiStyle))
         {
                 heroCart.SendMessage("PushCart2");
         }
@@ -825,12 +824,9 @@ public class Shop : MonoBehaviour
 			//BG(5)
 			if (save.cat.cat[5] != 0)
 			{
-				Texture2D toDrawDong = null;
-				
+				Texture2D categoryTexture = save.cat.cat[5] == 1 ? mig2 ? gtex[bv[0]].main : null : gtex[bv[0]].main;
 
-				toDrawDong = save.cat.cat[5] == 1 ? mig2 ? gtex[bv[0]].main : null : gtex[bv[0]].main;
-
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0 ), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong, testGuiStyle))
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0 ), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -847,8 +843,8 @@ public class Shop : MonoBehaviour
 			}
 			else
 			{
-				Texture2D toDrawDong = gtex[bv[0]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[0]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -861,9 +857,8 @@ public class Shop : MonoBehaviour
             //Fx(2)
             if (save.cat.cat[2] != 0)
             {
-                Texture2D toDrawDong0 = null;
-                toDrawDong0 = save.cat.cat[2] == 1 ? mig2 ? gtex[bv[1]].main : null : gtex[bv[1]].main;
-                if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong0, testGuiStyle))
+                Texture2D categoryTexture = save.cat.cat[2] == 1 ? mig2 ? gtex[bv[1]].main : null : gtex[bv[1]].main;
+                if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -880,8 +875,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong0 = gtex[bv[1]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong0, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[1]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -895,11 +890,9 @@ public class Shop : MonoBehaviour
             //Color(0)
             if (save.cat.cat[0] != 0)
             {
-                Texture2D toDrawDong1 = null;
+                Texture2D categoryTexture = save.cat.cat[0] == 1 ? mig2 ? gtex[bv[2]].main : null : gtex[bv[2]].main;
 
-				toDrawDong1 = save.cat.cat[0] == 1 ? mig2 ? gtex[bv[2]].main : null : gtex[bv[2]].main;
-
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong1, testGuiStyle))
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -916,8 +909,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong1 = gtex[bv[2]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong1, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[2]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -931,9 +924,8 @@ public class Shop : MonoBehaviour
             //Extra(1)
             if (save.cat.cat[1] != 0)
             {
-                Texture2D toDrawDong2 = null;
-                toDrawDong2 = save.cat.cat[1] == 1 ? mig2 ? gtex[bv[3]].main : null : gtex[bv[3]].main;
-                if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong2, testGuiStyle))
+                Texture2D categoryTexture = save.cat.cat[1] == 1 ? mig2 ? gtex[bv[3]].main : null : gtex[bv[3]].main;
+                if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -950,8 +942,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong2 = gtex[bv[3]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong2, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[3]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -965,9 +957,8 @@ public class Shop : MonoBehaviour
             //Logo (4)
             if (save.cat.cat[4] != 0)
             {
-                Texture2D toDrawDong3 = null;
-                toDrawDong3 = save.cat.cat[4] == 1 ? mig2 ? gtex[bv[4]].main : null : gtex[bv[4]].main;
-                if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 4), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong3, testGuiStyle))
+                Texture2D categoryTexture = save.cat.cat[4] == 1 ? mig2 ? gtex[bv[4]].main : null : gtex[bv[4]].main;
+                if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 4), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -984,8 +975,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong3 = gtex[bv[4]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 4), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong3, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[4]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 0) - GetOffsetX(2, 0), BO.LazyGuiY(5, 4), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -999,9 +990,8 @@ public class Shop : MonoBehaviour
             //PlayIt(3)
             if (save.cat.cat[3] != 0)
             {
-                Texture2D toDrawDong4 = null;
-                toDrawDong4 = save.cat.cat[3] == 1 ? mig2 ? gtex[bv[5]].main : null : gtex[bv[5]].main;
-                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong4, testGuiStyle))
+                Texture2D categoryTexture = save.cat.cat[3] == 1 ? mig2 ? gtex[bv[5]].main : null : gtex[bv[5]].main;
+                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -1018,8 +1008,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong4 = gtex[bv[5]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong4, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[5]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 0), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -1034,9 +1024,8 @@ public class Shop : MonoBehaviour
            
             if (save.cat.cat[6] != 0 && !disableRamps)
             {
-                Texture2D toDrawDong5 = null;
-                toDrawDong5 = save.cat.cat[6] == 1 ? mig2 ? gtex[bv[6]].main : null : gtex[bv[6]].main;
-                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong5, testGuiStyle))
+                Texture2D categoryTexture = save.cat.cat[6] == 1 ? mig2 ? gtex[bv[6]].main : null : gtex[bv[6]].main;
+                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -1053,8 +1042,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong5 = gtex[bv[6]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong5, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[6]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 1), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -1068,9 +1057,8 @@ public class Shop : MonoBehaviour
             //Wheel(7)
             if (save.cat.cat[7] != 0)
             {
-                Texture2D toDrawDong6 = null;
-                toDrawDong6 = save.cat.cat[7] == 1 ? mig2 ? gtex[bv[7]].main : null : gtex[bv[7]].main;
-                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong6, testGuiStyle))
+                Texture2D categoryTexture = save.cat.cat[7] == 1 ? mig2 ? gtex[bv[7]].main : null : gtex[bv[7]].main;
+                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -1087,8 +1075,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong6 = gtex[bv[7]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong6, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[7]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 2), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -1101,9 +1089,8 @@ public class Shop : MonoBehaviour
             //JumpStats(8)
             if (save.cat.cat[8] != 0)
             {
-                Texture2D toDrawDong7 = null;
-                toDrawDong7 = save.cat.cat[8] == 1 ? mig2 ? gtex[bv[8]].main : null : gtex[bv[8]].main;
-                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong7, testGuiStyle))
+                Texture2D categoryTexture = save.cat.cat[8] == 1 ? mig2 ? gtex[bv[8]].main : null : gtex[bv[8]].main;
+                if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
                 {
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
@@ -1120,8 +1107,8 @@ public class Shop : MonoBehaviour
             }
 			else
 			{
-				Texture2D toDrawDong7 = gtex[bv[8]].grey;
-				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), toDrawDong7, testGuiStyle))
+				Texture2D categoryTexture = gtex[bv[8]].grey;
+				if (GUI.Button(new Rect(BO.LazyGuiX(7, 6) + GetOffsetX(2, 0), BO.LazyGuiY(5, 3), BO.lazyGuiSizeX(7), BO.lazyGuiSizeY(5)), categoryTexture, testGuiStyle))
 				{
 					if (interpolateTimer > timerToleranceClick || interpolateTimer == 0)
 					{
