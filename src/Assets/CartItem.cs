@@ -288,9 +288,9 @@ public class CartItem
 
 	public float GetParam(string nameOfParam){
 		if (HasParam (nameOfParam)) {
-			int countOfParam;
-			CartItemDictionary.TryGetValue (nameOfParam, out countOfParam);
-			return cartItemParamList[countOfParam].value;
+			int paramIndex;
+			CartItemDictionary.TryGetValue (nameOfParam, out paramIndex);
+			return cartItemParamList[paramIndex].value;
 		}
 		return 0;
 	}

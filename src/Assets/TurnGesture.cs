@@ -35,9 +35,9 @@ public class TurnGesture : MonoBehaviour {
 					if(sbm.UpdateMainButtonManagerSpecific(Input.touches[i]) == false) {
 					
 						bool isInForbiddenArea = false;
-						Vector2 vec2 = new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y);
+						Vector2 guiPos = new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y);
 						for(int k=0;k<forbiddenAreas.Length;k++) {
-							if  (vec2.x > forbiddenAreas[k].x*Screen.width && vec2.y > forbiddenAreas[k].y*Screen.height && vec2.x < forbiddenAreas[k].z*Screen.width && vec2.y < forbiddenAreas[k].w*Screen.height) {
+							if  (guiPos.x > forbiddenAreas[k].x*Screen.width && guiPos.y > forbiddenAreas[k].y*Screen.height && guiPos.x < forbiddenAreas[k].z*Screen.width && guiPos.y < forbiddenAreas[k].w*Screen.height) {
 								isInForbiddenArea = true; 
 								break;
 							}
@@ -76,7 +76,7 @@ public class TurnGesture : MonoBehaviour {
 		}
 	}
 	
-	public void UpdateTurnTouch(ref TurnTouch t, Vector3 currPos,bool isItTouch) {
+	public void UpdateTurnTouch(ref TurnTouch t, Vector3 currPos,bool inGuiCoordinates) {
 			t.distanceMemory += Mathf.Abs((t.distance - t.oldDistance) * Time.deltaTime);
 			t.distanceMemory -= Time.deltaTime * distacneMemorySpeed;
 			t.distanceMemory = Mathf.Clamp01(t.distanceMemory);
@@ -93,7 +93,7 @@ public class TurnGesture : MonoBehaviour {
 				t.OldAngle = t.newAngle360;
 			}
 			t.pos = currPos;
-			if(isItTouch==false) {
+			if(inGuiCoordinates==false) {
 				t.pos = new Vector3(t.pos.x,Screen.height-t.pos.y,t.pos.z);
 			}
 			t.oldPos += (t.pos - t.oldPos) * Time.deltaTime * speed;
@@ -128,9 +128,9 @@ public class TurnGesture : MonoBehaviour {
 			}
 			
 			t.newAngle = Vector3.Angle(new Vector3(0f,-1f,0f),t.turn);
-			float c = Vector3.Angle(new Vector3(0f,1f,0f),t.turn);
+			float angleFromUp = Vector3.Angle(new Vector3(0f,1f,0f),t.turn);
 			if(t.degreesCorrection == true) {
-				t.newAngle360 = t.newAngle + 2f * c;
+				t.newAngle360 = t.newAngle + 2f * angleFromUp;
 			}
 			else {
 				t.newAngle360 = t.newAngle;
@@ -169,26 +169,25 @@ public class TurnGesture : MonoBehaviour {
 	}
 	
 	public void DrawTouch(TurnTouch t) {
-		int biemSize = (int)(debugSize * Screen.width);
+		int markerSize = (int)(debugSize * Screen.width);
 		Matrix4x4 oldMatrix = GUI.matrix;
 		
 		GUIUtility.RotateAroundPivot(t.newAngle360,new Vector2(t.pos.x,t.pos.y));
-		GUI.DrawTexture(new Rect(t.pos.x-biemSize/2,t.pos.y-biemSize/2,biemSize,biemSize),debugTex);
+		GUI.DrawTexture(new Rect(t.pos.x-markerSize/2,t.pos.y-markerSize/2,markerSize,markerSize),debugTex);
 		
 		GUI.matrix = oldMatrix;
 		
 		
 		GUIUtility.RotateAroundPivot(t.OldAngle,new Vector2(t.oldPos.x,t.oldPos.y));
-		GUI.Box (new Rect(t.oldPos.x-biemSize/2,t.oldPos.y-biemSize/2,biemSize,biemSize),debugTex);
+		GUI.Box (new Rect(t.oldPos.x-markerSize/2,t.oldPos.y-markerSize/2,markerSize,markerSize),debugTex);
 		
 		GUI.matrix = oldMatrix;
 	}
 	
 	public int Distance (Vector3 p1, Vector3 p2) {
-		int v1 = (int)(p1.x - p2.x);
-		int v2 = (int)(p1.y - p2.y);
-		float v3 = Mathf.Sqrt(v1*v1 + v2*v2);
-		return (int)Mathf.Round(v3);
+		int dx = (int)(p1.x - p2.x);
+		int dy = (int)(p1.y - p2.y);
+		return (int)Mathf.Round(Mathf.Sqrt(dx*dx + dy*dy));
 	}
 }
 

@@ -74,20 +74,20 @@ public class TutorialScreens : MonoBehaviour {
 			DisplayText(true, 17, menuState.inStore);
 		}
 		
-		bool tapBringHomeMenu = false;
-		bool mainBool = false;
+		bool inputPressed = false;
+		bool dismissText = false;
 		if (im.tapped) {
-			tapBringHomeMenu = true;
+			inputPressed = true;
 		}
 		if ( (Input.GetKey(KeyCode.Space) || Input.touchCount>0 || Input.GetMouseButton(0)) ) {
-			tapBringHomeMenu = true;
+			inputPressed = true;
 		}
 		
-		if (tapBringHomeMenu && counter.on && counter.timeDisplated > freezeAfterTurningOn) {
-			mainBool = true;
+		if (inputPressed && counter.on && counter.timeDisplated > freezeAfterTurningOn) {
+			dismissText = true;
 		}
 		
-		if (mainBool) {
+		if (dismissText) {
 			counter.on = false;
 			
 			if (mState == menuState.inMenu) {

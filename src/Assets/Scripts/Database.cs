@@ -205,7 +205,6 @@ public class Database : MonoBehaviour
 
     public void CombineParametersToCartContainer(int [] elementsArr)
     {
-        bool isFirst = false;
         CartElement cartElement = new CartElement();
 
         for (int i = 0; i < elementsArr.Length; i++)

@@ -105,8 +105,8 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 
 	public bool IsPlayServicesAvailable()
 	{
-			using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			using AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+			using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			using AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
 			using AndroidJavaObject packageManager = currentActivity.Call <AndroidJavaObject>("getPackageManager");
 			AndroidJavaObject intent = null;
@@ -127,12 +127,12 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 		intent?.Dispose();
 
 
-			using AndroidJavaClass up2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			using AndroidJavaObject currentActivity2 = up2.GetStatic<AndroidJavaObject>("currentActivity");
+			using AndroidJavaClass unityPlayer2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			using AndroidJavaObject currentActivity2 = unityPlayer2.GetStatic<AndroidJavaObject>("currentActivity");
 
 			using AndroidJavaObject packageManager2 = currentActivity2.Call <AndroidJavaObject>("getPackageManager");
 			AndroidJavaObject intent2 = null;
-			int recentException = 0;
+			int connectionResult = 0;
 
 
 			try
@@ -140,15 +140,15 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 				intent2 = packageManager2.Call <AndroidJavaObject>("getLaunchIntentForPackage", new object[] {
 					"com.google.android.play.games"
 				});
-				recentException = 0;
+				connectionResult = 0;
 			}
 			catch
 			{
 				// intent is null here 
-				recentException = 9;
+				connectionResult = 9;
 			}
 
-		switch (recentException)
+		switch (connectionResult)
 			{
 
 				case 0:
@@ -177,7 +177,7 @@ public class SDKManager : MonoBehaviour, AppodealAds.Unity.Common.INonSkippableV
 			}
 
 		intent2?.Dispose();
-		return recentException == 0;
+		return connectionResult == 0;
 	}
 
 	public void ShowAchievements()

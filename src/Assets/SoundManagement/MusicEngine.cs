@@ -52,7 +52,7 @@ public class MusicEngine : MonoBehaviour
 	
 	void Update()
 	{
-		float unit = tss.delta;
+		float delta = tss.delta;
 
 		if(Time.timeScale==1)
 		{
@@ -60,7 +60,7 @@ public class MusicEngine : MonoBehaviour
 		}
 		else
 		{
-			UpdateEngine(unit);
+			UpdateEngine(delta);
 			menuVolume = .6f;
 		}
 		test = Time.realtimeSinceStartup;
@@ -68,14 +68,14 @@ public class MusicEngine : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		float unit = Time.fixedDeltaTime;
+		float delta = Time.fixedDeltaTime;
 
 		if(Time.timeScale==1)
 		{
 			if(!actionSource.isPlaying && !airSource.isPlaying && !airSource2.isPlaying)
 			{
 			}
-			UpdateEngine(unit);
+			UpdateEngine(delta);
 		}
 		else
 		{
@@ -84,7 +84,7 @@ public class MusicEngine : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		float unit = tss.startupDelta;
+		float delta = tss.startupDelta;
 
 		if(Time.timeScale==1)
 		{
@@ -93,7 +93,7 @@ public class MusicEngine : MonoBehaviour
 		else
 		{
 			if(Event.current.type == EventType.Repaint)
-				UpdateEngine(unit);
+				UpdateEngine(delta);
 		}
 	}
 	

@@ -209,8 +209,7 @@ public class SoundManager : MonoBehaviour
 	{
 		if(Time.realtimeSinceStartup > 1)
 		{
-			int path = cBeh.rampWeAreOn - 1;
-			singleSource.clip = raSound[path].Get();
+			singleSource.clip = raSound[cBeh.rampWeAreOn - 1].Get();
 			singleSource.volume = Mathf.Clamp( (rawMagnitude / 6) * sFx , 0, 1);
 			singleSource.Play();
 		}
@@ -315,9 +314,7 @@ public class RandomSound
 	
 	public AudioClip Get()
 	{
-		int rndInt =  sounds.Length;
-
-		return sounds[Random.Range(0,rndInt)];
+		return sounds[Random.Range(0,sounds.Length)];
 	}
 }
 

@@ -113,27 +113,27 @@ public class MenuItems : MonoBehaviour
 	}
 
 	//SIGNS
-	public void SignTick(int numba)
+	public void SignTick(int signNumber)
 	{
-		bool txturNo = false;
+		bool keepCurrentSign = false;
 		if (texturNumber != 11)
 		{
 			if (texturNumber == 26 || texturNumber == 22 || texturNumber == 18 || texturNumber == 25)
 			{
-				txturNo = true;
+				keepCurrentSign = true;
 			}
 		}
 
-		if (txturNo)
+		if (keepCurrentSign)
 		{
-			txturNo = redSignManager.timer > 0 ? true : false;
+			keepCurrentSign = redSignManager.timer > 0;
 		}
 
-		if (txturNo == false)
+		if (keepCurrentSign == false)
 		{
 			redSignManager.timer = redSignManager.curveTime;
-			redSignManager.textureNumber = numba;
-			if (numba == 16)
+			redSignManager.textureNumber = signNumber;
+			if (signNumber == 16)
 			{
 				criticalOn = true;
 			}
@@ -141,7 +141,7 @@ public class MenuItems : MonoBehaviour
 			{
 				criticalOn = false;
 			}
-			texturNumber = numba;
+			texturNumber = signNumber;
 		}
 	}
 
@@ -257,39 +257,39 @@ public class MenuItems : MonoBehaviour
 			pce.curveAngle = pc.curveAngle;
 		}
 		//end add begin default
-		float tu = (redSignManager.curveTime - redSignManager.timer) / redSignManager.curveTime;
-		float calcSize = redSignManager.pos.x * Screen.width * pce.curveScale.Evaluate(tu);
+		float signProgress = (redSignManager.curveTime - redSignManager.timer) / redSignManager.curveTime;
+		float signWidth = redSignManager.pos.x * Screen.width * pce.curveScale.Evaluate(signProgress);
 
-		float x = Screen.width / 2 - calcSize / 2;
-		float calcSize4 = calcSize / 4;
-		float y = Screen.height * redSignManager.pos.y - (1 - redSignManager.timerMutated) * Screen.height / 3 - calcSize4 / 2;
+		float x = Screen.width / 2 - signWidth / 2;
+		float signHeight = signWidth / 4;
+		float y = Screen.height * redSignManager.pos.y - (1 - redSignManager.timerMutated) * Screen.height / 3 - signHeight / 2;
 		//with animation end
 
 		Matrix4x4 tempMat = GUI.matrix;
-		GUIUtility.RotateAroundPivot(pce.curveAngle.Evaluate(tu) * 360, new Vector2(x + calcSize / 2, y + calcSize4 / 2));
-		if (tu < 1)
+		GUIUtility.RotateAroundPivot(pce.curveAngle.Evaluate(signProgress) * 360, new Vector2(x + signWidth / 2, y + signHeight / 2));
+		if (signProgress < 1)
 		{
-			GUI.DrawTexture(new Rect(x, y, calcSize, calcSize4), redSignManager.redSigns[redSignManager.textureNumber]);
+			GUI.DrawTexture(new Rect(x, y, signWidth, signHeight), redSignManager.redSigns[redSignManager.textureNumber]);
 		}
 		GUI.matrix = tempMat;
 
-		float mu = (s2.curveTime - s2.timer) / s2.curveTime;
-		float calcSize2 = s2.pos.x * Screen.width * redSignManager.curveScale.Evaluate(mu); //additional
+		float sign2Progress = (s2.curveTime - s2.timer) / s2.curveTime;
+		float sign2Width = s2.pos.x * Screen.width * redSignManager.curveScale.Evaluate(sign2Progress); //additional
 
-		float x2 = Screen.width / 2 - calcSize2 / 2;
-		float calcSize5 = calcSize2 / 4;
-		float y2 = Screen.height * s2.pos.y - (1 - s2.timerMutated) * Screen.height / 3 - calcSize5 / 2;
+		float x2 = Screen.width / 2 - sign2Width / 2;
+		float sign2Height = sign2Width / 4;
+		float y2 = Screen.height * s2.pos.y - (1 - s2.timerMutated) * Screen.height / 3 - sign2Height / 2;
 
-		if (mu < 1 && !comboVisible)
+		if (sign2Progress < 1 && !comboVisible)
 		{
-			GUI.DrawTexture(new Rect(x2, y2, calcSize2, calcSize5), redSignManager.redSigns[s2.textureNumber]);
+			GUI.DrawTexture(new Rect(x2, y2, sign2Width, sign2Height), redSignManager.redSigns[s2.textureNumber]);
 		}
-		else if (mu > 1 && comboVisible)
+		else if (sign2Progress > 1 && comboVisible)
 		{
 			comboVisible = false;
 		}
 
-		comboText.transform.localScale = comboScale * redSignManager.curveScale.Evaluate(mu);
+		comboText.transform.localScale = comboScale * redSignManager.curveScale.Evaluate(sign2Progress);
 	}
 
 	#region ROCKET_BUTTON_METHODS
@@ -301,8 +301,7 @@ public class MenuItems : MonoBehaviour
 
 	public void SetRocketFill(float value, float maxValue)
 	{
-		float targetValue = value / maxValue;
-		rocketFill.fillAmount = targetValue;
+		rocketFill.fillAmount = value / maxValue;
 	}
 
 	#endregion ROCKET_BUTTON_METHODS

@@ -241,53 +241,48 @@ public class TrigonometricManager : MonoBehaviour
 				for (int i1 = 0; i1 < accurancy; i1++)
 				{
 					float e = (float)i1 / accurancy;
-					float m = 20;
 					funcs[i].arr[i1] = Mathf.Pow(e, 8);
 				}
 				break;
 				
 				case 31:
-				for (int e = 0; e < accurancy; e++)
+				for (int i1 = 0; i1 < accurancy; i1++)
 				{
-					float i1 = (float)e / accurancy;
-					float m = 20;
-					funcs[i].arr[e] = Mathf.Pow(Mathf.Sin((i1 - 1 )*Mathf.PI/2), 5) + 1;
+					float e = (float)i1 / accurancy;
+					funcs[i].arr[i1] = Mathf.Pow(Mathf.Sin((e - 1 )*Mathf.PI/2), 5) + 1;
 				}
 				break;
 				
 				case 32:
-				for (int e = 0; e < accurancy; e++)
+				for (int i1 = 0; i1 < accurancy; i1++)
 				{
-					float i1 = (float)e / accurancy;
-					float m = 20;
-					funcs[i].arr[e] = Mathf.Pow(Mathf.Sin(i1*Mathf.PI/2), Mathf.Cos(i1*Mathf.PI));
+					float e = (float)i1 / accurancy;
+					funcs[i].arr[i1] = Mathf.Pow(Mathf.Sin(e*Mathf.PI/2), Mathf.Cos(e*Mathf.PI));
 				}
 				break;
 				
 				case 33:
-				for (int e = 0; e < accurancy; e++)
+				for (int i1 = 0; i1 < accurancy; i1++)
 				{
-					float i1 = (float)e / accurancy;
-					float m = 20;
-					funcs[i].arr[e] = Mathf.Pow(i1 - 1, 5) + 1;
+					float e = (float)i1 / accurancy;
+					funcs[i].arr[i1] = Mathf.Pow(e - 1, 5) + 1;
 				}
 				break;
 				
 				case 34:
-				for (int e = 0; e < accurancy; e++)
+				for (int i1 = 0; i1 < accurancy; i1++)
 				{
-					float i1 = (float)e / accurancy;
-					float m = 20;
-					funcs[i].arr[e] = Mathf.Pow(i1, 0.1f);
+					float e = (float)i1 / accurancy;
+					funcs[i].arr[i1] = Mathf.Pow(e, 0.1f);
 				}
 				break;
 				
 				case 35:
-				for (int e = 0; e < accurancy; e++)
+				for (int i1 = 0; i1 < accurancy; i1++)
 				{
-					float i1 = (float)e / accurancy;
+					float e = (float)i1 / accurancy;
 					float m = 3;
-					funcs[i].arr[e] = Mathf.Min(Mathf.Pow(i1 * 2, m)/2, Mathf.Max(0.5f, Mathf.Pow((i1 - 1) * 2, m)/2 + 1));
+					funcs[i].arr[i1] = Mathf.Min(Mathf.Pow(e * 2, m)/2, Mathf.Max(0.5f, Mathf.Pow((e - 1) * 2, m)/2 + 1));
 				}
 				break;
 			}
@@ -315,11 +310,11 @@ public class TrigonometricManager : MonoBehaviour
 		GameObject.Find("CartContainer").SendMessage("SetTrigonWalking", funcs[(int)v2.x].arr[(int)v2.y]);
 	}
 	
-	public float GetSIN(float number, int sin)
+	public float GetSIN(float number, int curve)
 	{
-		int wt = (int)(number * accurancy);
-		wt = Mathf.Clamp(wt, 0, (int)(accurancy - 1));
-		return funcs[sin].arr[wt];
+		int index = (int)(number * accurancy);
+		index = Mathf.Clamp(index, 0, (int)(accurancy - 1));
+		return funcs[curve].arr[index];
 	}
 
 }

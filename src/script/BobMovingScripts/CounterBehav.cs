@@ -51,7 +51,7 @@ public class CounterBehav : MonoBehaviour
 	
 	public float test;
 	
-	DistanceRewards drew;
+	DistanceRewards distanceRewards;
 	
 	CartBehav cbeh;
 	
@@ -61,7 +61,7 @@ public class CounterBehav : MonoBehaviour
 	{
 		stun = GameObject.Find("StuntManager").GetComponent<StuntManager>();
 		cbeh = GameObject.Find("CartContainer").GetComponent<CartBehav>();
-		drew = GameObject.Find("DistanceRewards").GetComponent<DistanceRewards>();
+		distanceRewards = GameObject.Find("DistanceRewards").GetComponent<DistanceRewards>();
 	}
 	
 	public void SetTrigger()
@@ -260,13 +260,13 @@ public class CounterBehav : MonoBehaviour
 		finesseCounter.rollers.GetComponent<Renderer>().materials[4].SetTextureOffset("_MainTex", new Vector2(blurOffsetsY[4],(-softFinesseArr[4]/10)%1));
 	}
 	
-	public float OrdinaryInterpolate(float desired,float source,float speed,int numberOfArray,bool length)
+	public float OrdinaryInterpolate(float desired,float source,float speed,int numberOfArray,bool isLength)
 	{
 		float diff = desired-source;
 		float decrement = diff * (speed*Time.deltaTime);
 		float output = diff-decrement;
 		
-		if(length)
+		if(isLength)
 		{
 			lenghtArrMagnitude[numberOfArray] = Mathf.Abs(diff);
 			if(lenghtArrMagnitude[numberOfArray] >= blurTresholds[3])
