@@ -48,8 +48,8 @@ public class AchievmentShowcase : MonoBehaviour {
 				numberDifference.text = "+ " + AchievmenttDifference[achQueneNr].ToString();
 				if(achQueneNr == 15 || achQueneNr==11) {
 					float percentageDifference = AchievmenttDifference[achQueneNr]/cb.localSave.achievements[achQueneNr].maxScore;
-					int differencePowBrackets = (int)(percentageDifference * 100f);
-					numberDifference.text = "+ " + differencePowBrackets + " %";
+					int differencePercent = (int)(percentageDifference * 100f);
+					numberDifference.text = "+ " + differencePercent + " %";
 				} 
 				if(achQueneNr == 4 || achQueneNr==9)
 				{

@@ -11,25 +11,25 @@ public class StuntMemory {
 	}
 	
 	public void UpdateStunts(int number) {
-		bool isIt = false;
+		bool isExcluded = false;
 		for(int i=0;i<excluded.Length;i++) {
 			if(number == excluded[i]) {
-				isIt = true;
+				isExcluded = true;
 				break;
 			} else {
-				isIt = false;
+				isExcluded = false;
 			}
 		}
 	
-		if(isIt == false) {
+		if(isExcluded == false) {
 			
-			int[] returneqArray = new int[stunts.Length];
+			int[] shifted = new int[stunts.Length];
 			for(int i=0;i<stunts.Length-1;i++) {
-				returneqArray[i+1] = stunts[i];
+				shifted[i+1] = stunts[i];
 			}
-			returneqArray[0] = number;
+			shifted[0] = number;
 			
-			stunts = returneqArray;
+			stunts = shifted;
 		}
 		
 	}

@@ -87,9 +87,9 @@ public class TerrainProgression : MonoBehaviour {
 			public SwapChunkContainer[] chunkC;
 	}
 	
-	public bool TestChunkForVisibility(IndexedChunks x, int ppos, SwapChunk c, int number,bool plus1) {
+	public bool TestChunkForVisibility(IndexedChunks x, int playerChunk, SwapChunk c, int number,bool lookAhead) {
 			if(number==0) {
-				if(ppos + ((plus1==true) ? 2 : 0) < x.swapChunkIndex[number+1]) {
+				if(playerChunk + ((lookAhead==true) ? 2 : 0) < x.swapChunkIndex[number+1]) {
 					return true;
 				}
 				else {
@@ -97,7 +97,7 @@ public class TerrainProgression : MonoBehaviour {
 				}
 			} 
 			if(number==x.chunkC.Length-1) {
-				if(ppos + ((plus1==true) ? 2 : 0) >= x.swapChunkIndex[number]) {
+				if(playerChunk + ((lookAhead==true) ? 2 : 0) >= x.swapChunkIndex[number]) {
 					return true;
 					
 				}
@@ -105,8 +105,8 @@ public class TerrainProgression : MonoBehaviour {
 					return false;
 				}
 			}
-			if(ppos < x.swapChunkIndex[number+1]) {
-				if(ppos + ((plus1==true) ? 2 : 0) >= x.swapChunkIndex[number]) {
+			if(playerChunk < x.swapChunkIndex[number+1]) {
+				if(playerChunk + ((lookAhead==true) ? 2 : 0) >= x.swapChunkIndex[number]) {
 					return true;
 				}
 			}

@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Jobs 4 and 5: stunts and steering in flight, played through the scene's buttons and keys.
+// Stunts and steering in flight, played through the scene's buttons and keys.
 public class FlightTests : SceneTest
 {
 	static StuntManager Stunts { get { return Find<StuntManager>("StuntManager"); } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules the jobs rest on: shop selection, affordability, pause.
+// The rules that runs and the shop rest on: shop selection, affordability, pause.
 public class RulesTests : SceneTest
 {
 	static void Select(int n) { GameObject.Find("Save").SendMessage("AttemptSelect", n); }

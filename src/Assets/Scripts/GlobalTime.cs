@@ -11,7 +11,7 @@ public class GlobalTime  {
 	public static System.DateTime GetNistTime()
 	{
 		
-		string[] ntpServer = new string[]{
+		string[] timeServers = new string[]{
 			"nist1-ny.ustiming.org",
 			"time-a.nist.gov",
 
@@ -23,18 +23,18 @@ public class GlobalTime  {
 
 		DateTime timeNow = DateTime.MinValue;
 		amountOfTries = 0;
-		while (amountOfTries < ntpServer.Length)
+		while (amountOfTries < timeServers.Length)
 		{
-			var httpReq = (HttpWebRequest)HttpWebRequest.Create("http://" + ntpServer[amountOfTries]);
+			var httpReq = (HttpWebRequest)HttpWebRequest.Create("http://" + timeServers[amountOfTries]);
 			httpReq.Method = "GET";
 			httpReq.Accept = "text/html, application/xhtml+xml, */*";
 			httpReq.UserAgent = "Mozilla/5.0 (compatible; MSIE 10.0; Windows NT 6.1; Trident/6.0)";
 			httpReq.ContentType = "application/x-www-form-urlencoded";
 			httpReq.CachePolicy = new System.Net.Cache.RequestCachePolicy(System.Net.Cache.RequestCacheLevel.NoCacheNoStore);
-			Debug.Log("trying to get real internet time from server: " + ntpServer[amountOfTries] + " count: " + amountOfTries);
+			Debug.Log("trying to get real internet time from server: " + timeServers[amountOfTries] + " count: " + amountOfTries);
 			try
 			{
-				Debug.Log(" asking" + ntpServer[amountOfTries] + " about the time");
+				Debug.Log(" asking" + timeServers[amountOfTries] + " about the time");
 				using var response = (HttpWebResponse)httpReq.GetResponse();
 				if (response.StatusCode == HttpStatusCode.OK)
 				{

@@ -29,13 +29,12 @@ public class ReusableUI : MonoBehaviour
     {
 
     }
-    public Vector3 EvaluatePoint(int width, int height)
+    public Vector3 EvaluatePoint(int x, int y)
     {
         RaycastHit hit;
-        hit = new RaycastHit();
 
-        Ray forwardap = uiCam.ScreenPointToRay(new Vector3(width, height,0));
-        if (Physics.Raycast(forwardap, out hit, 400, lm))
+        Ray ray = uiCam.ScreenPointToRay(new Vector3(x, y,0));
+        if (Physics.Raycast(ray, out hit, 400, lm))
         {
             
         }

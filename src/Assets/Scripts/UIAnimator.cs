@@ -149,17 +149,17 @@ public class UIAnimator : MonoBehaviour
         {
 
         }
-        public AnimationEntry(UIAnimationAsset animationCurveAsset,GameObject parent)
+        public AnimationEntry(UIAnimationAsset animationAsset,GameObject parent)
         {
             onOff = new OnOffCounter();
             onOff.maxTimer = 1;
-            onOff.timerSpeed = animationCurveAsset.animationSpeed;
+            onOff.timerSpeed = animationAsset.animationSpeed;
             onOff.timerMutatedMultiplier = 1;
-            onOff.On = animationCurveAsset.enabledOnStart;
-            onOff.curveEnter = UIAnimationManager.instance.curveAsset.curveEntries[(int)animationCurveAsset.enterCurve].curve;
-            onOff.curveLeave = UIAnimationManager.instance.curveAsset.curveEntries[(int)animationCurveAsset.leaveCurve].curve;
-            animationType = animationCurveAsset.animationType;
-            animationDirection = animationCurveAsset.animationDirection;
+            onOff.On = animationAsset.enabledOnStart;
+            onOff.curveEnter = UIAnimationManager.instance.curveAsset.curveEntries[(int)animationAsset.enterCurve].curve;
+            onOff.curveLeave = UIAnimationManager.instance.curveAsset.curveEntries[(int)animationAsset.leaveCurve].curve;
+            animationType = animationAsset.animationType;
+            animationDirection = animationAsset.animationDirection;
 
             this.parent = parent;
         }

@@ -74,7 +74,7 @@ public class GuiSign : MonoBehaviour
 				}
 			}
 
-			float fod = (timer - timer3mutated);
+			float sizeOffset = (timer - timer3mutated);
 
 			if (timer3 > 0.9f && fade == true)
 			{
@@ -89,9 +89,9 @@ public class GuiSign : MonoBehaviour
 				timer3 = 0; timer3mutated = 0;
 			}
 
-			git.pixelInset = new Rect(-(fod / 2) + (Screen.width * signPositionScale.x), -(fod / 8) + (Screen.height * signPositionScale.y),
-			Screen.width * signPositionScale.z + fod,
-			Screen.width * signPositionScale.w + fod / 4);
+			git.pixelInset = new Rect(-(sizeOffset / 2) + (Screen.width * signPositionScale.x), -(sizeOffset / 8) + (Screen.height * signPositionScale.y),
+			Screen.width * signPositionScale.z + sizeOffset,
+			Screen.width * signPositionScale.w + sizeOffset / 4);
 		}
 
 		if (changeTexture == false)
@@ -125,9 +125,9 @@ public class GuiSign : MonoBehaviour
 		changeTexture = false;
 	}
 
-	public void RendererEnabled(bool vru)
+	public void RendererEnabled(bool visible)
 	{
-		git.enabled = vru;
+		git.enabled = visible;
 	}
 
 	public void SetTexture(int nr)
@@ -149,11 +149,11 @@ public class GuiSign : MonoBehaviour
 		quitButton.enabled = true;
 		if (number == 1)
 		{
-			quitButton.texture = (Texture)menuButtons[0];
+			quitButton.texture = menuButtons[0];
 		}
 		if (number == 2)
 		{
-			quitButton.texture = (Texture)menuButtons[1];
+			quitButton.texture = menuButtons[1];
 		}
 		if (number == 3)
 		{

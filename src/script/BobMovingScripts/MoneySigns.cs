@@ -77,29 +77,29 @@ using UnityEngine;
 		if(ison)
 		{
 			
-			float totalStarsSum = displayedScores[3]-displayedScores[2];
-			earnedMoney.text = "Earned $: "+ (int)(((float)clampedCounterTimes[2])*(displayedScores[2]));
-			totalMoney.text = "Total $: "+ (int)(((float)clampedCounterTimes[3])*(displayedScores[3])+ ((float)(1-clampedCounterTimes[3]))*(totalStarsSum));
+			float moneyBeforeRun = displayedScores[3]-displayedScores[2];
+			earnedMoney.text = "Earned $: "+ (int)(clampedCounterTimes[2]*(displayedScores[2]));
+			totalMoney.text = "Total $: "+ (int)(clampedCounterTimes[3]*(displayedScores[3])+ (1-clampedCounterTimes[3])*(moneyBeforeRun));
 			
-			earnedStars.text = "Earned Stars: "+ (int)(((float)clampedCounterTimes[4])*(displayedScores[4]));
-			totalStars.text = "Total Stars: "+ (int)(((float)clampedCounterTimes[5])*(displayedScores[4])+ (displayedScores[5]));
+			earnedStars.text = "Earned Stars: "+ (int)(clampedCounterTimes[4]*(displayedScores[4]));
+			totalStars.text = "Total Stars: "+ (int)(clampedCounterTimes[5]*(displayedScores[4])+ (displayedScores[5]));
 			
-			flips.text = "Flips: "+ (int)(((float)clampedCounterTimes[1])*(displayedScores[1]));
-			stuntScore.text = "Finesse: "+ (int)(((float)clampedCounterTimes[0])*(displayedScores[0]));
+			flips.text = "Flips: "+ (int)(clampedCounterTimes[1]*(displayedScores[1]));
+			stuntScore.text = "Finesse: "+ (int)(clampedCounterTimes[0]*(displayedScores[0]));
 		
-			hops.text = "Hoops: "+ (int)(((float)clampedCounterTimes[6])*(displayedScores[6]));
+			hops.text = "Hoops: "+ (int)(clampedCounterTimes[6]*(displayedScores[6]));
 			
-			X.text = "Lenght: "+(int)(((float)clampedCounterTimes[7])*((float)displayedScores[7]))+" m";Y.text = "Height: "+(int)(((float)clampedCounterTimes[8])*((float)displayedScores[8]))+" m";
+			X.text = "Lenght: "+(int)(clampedCounterTimes[7]*displayedScores[7])+" m";Y.text = "Height: "+(int)(clampedCounterTimes[8]*displayedScores[8])+" m";
 			
-			easyFontSlideManage.endSignPrefs[0].score = (int)(((float)clampedCounterTimes[7])*((float)displayedScores[7]));
-			easyFontSlideManage.endSignPrefs[1].score = (int)(((float)clampedCounterTimes[8])*((float)displayedScores[8]));
+			easyFontSlideManage.endSignPrefs[0].score = (int)(clampedCounterTimes[7]*displayedScores[7]);
+			easyFontSlideManage.endSignPrefs[1].score = (int)(clampedCounterTimes[8]*displayedScores[8]);
 			
-			easyFontSlideManage.endSignPrefs[2].score = (int)(((float)clampedCounterTimes[6])*((float)displayedScores[6]));
-			easyFontSlideManage.endSignPrefs[3].score = (int)(((float)clampedCounterTimes[1])*((float)displayedScores[1]));
+			easyFontSlideManage.endSignPrefs[2].score = (int)(clampedCounterTimes[6]*displayedScores[6]);
+			easyFontSlideManage.endSignPrefs[3].score = (int)(clampedCounterTimes[1]*displayedScores[1]);
 			
-			easyFontSlideManage.endSignPrefs[4].score = (int)(((float)clampedCounterTimes[2])*(displayedScores[2]));
-			easyFontSlideManage.endSignPrefs[5].score = (int)(((float)clampedCounterTimes[0])*((float)displayedScores[0]));
-			easyFontSlideManage.endSignPrefs[6].score = (int)(((float)clampedCounterTimes[3])*(displayedScores[3])+ ((float)(1-clampedCounterTimes[3]))*(totalStarsSum));
+			easyFontSlideManage.endSignPrefs[4].score = (int)(clampedCounterTimes[2]*(displayedScores[2]));
+			easyFontSlideManage.endSignPrefs[5].score = (int)(clampedCounterTimes[0]*displayedScores[0]);
+			easyFontSlideManage.endSignPrefs[6].score = (int)(clampedCounterTimes[3]*(displayedScores[3])+ (1-clampedCounterTimes[3])*(moneyBeforeRun));
 		}
 		
 		for(int i = 0;i<9;i++)

@@ -43,7 +43,7 @@ public class AtlasButtons : MonoBehaviour
 		}
 	}
 	
-	private void DoYourThing()
+	private void SliceSourceTextures()
 	{
 		tc = new TexCanvas[source.Length];
 		
@@ -55,19 +55,17 @@ public class AtlasButtons : MonoBehaviour
 			tc[i] = new TexCanvas();
 			tc[i].piece = new Texture2D[source[i].xElements*source[i].yElements];
 			
-			for(int y = 0;y<source[i].xElements;y++)
-				for(int x = 0;x<source[i].yElements;x++)
+			for(int column = 0;column<source[i].xElements;column++)
+				for(int row = 0;row<source[i].yElements;row++)
 				{
 					
 					int pieceX = fullSizeX/source[i].xElements;int pieceY = fullSizeY/source[i].yElements;
-					tc[i].piece[x*source[i].xElements+y] = new Texture2D(pieceX,pieceY);
-					Color[] cols = new Color[pieceX*pieceY];
+					tc[i].piece[row*source[i].xElements+column] = new Texture2D(pieceX,pieceY);
+					Color[] cols = source[i].tex.GetPixels(column*pieceX,fullSizeY-(1+row)*pieceY,pieceX,pieceY);
 					
-					cols = source[i].tex.GetPixels(y*pieceX,fullSizeY-(1+x)*pieceY,pieceX,pieceY);
-					
-					tc[i].piece[x*source[i].xElements+y].SetPixels(0,0,pieceX,pieceY,cols);
-					tc[i].piece[x*source[i].xElements+y].filterMode = FilterMode.Point;
-					tc[i].piece[x*source[i].xElements+y].Apply();
+					tc[i].piece[row*source[i].xElements+column].SetPixels(0,0,pieceX,pieceY,cols);
+					tc[i].piece[row*source[i].xElements+column].filterMode = FilterMode.Point;
+					tc[i].piece[row*source[i].xElements+column].Apply();
 				}
 			
 			source[i].tex = null;

@@ -29,9 +29,9 @@ public class ButtonOrder : MonoBehaviour
 	
 	public int LazyGuiY(int size,float pos)
 	{
-		float x = GetX(size,pos,renderPlaneAlignment.streched);
+		float y = GetX(size,pos,renderPlaneAlignment.streched);
 
-		return (int)(x*(Screen.height));
+		return (int)(y*(Screen.height));
 	}
 	
 	public int lazyGuiSizeX(int size)
@@ -51,11 +51,7 @@ public class ButtonOrder : MonoBehaviour
 		float xs=0f;
 		if(r == renderPlaneAlignment.streched)
 		{
-			float d = (1f/size);
-
-			float c = d*pos;
-
-			xs = c;
+			xs = (1f/size)*pos;
 		}
 		return xs;
 	}

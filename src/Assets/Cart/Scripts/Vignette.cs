@@ -23,7 +23,6 @@ public class Vignette : MonoBehaviour {
     {
         if (showVignette)
         { 
-        int originalGuiDepth = GUI.depth;
         GUI.depth = -255;
 
         GUI.DrawTexture(new Rect(-Screen.width * vignetteSpace, -2, Screen.width * vignetteWidth, Screen.height + 5), vignetteTEX);
